@@ -2,30 +2,36 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class StatusScript1 : MonoBehaviour
+public class StatusScript : MonoBehaviour
 {
 	/// <summary>
-	/// Static fields survive scene loads; they are shared by every instance.
+	/// The object survives scene loads through its own DontDestroyOnLoad, and its fields with it.
 	/// </summary>
-	public static long points = 500000;
+	public long points = 500000;
 
-	public static object maxHp;
-	public static object maxSp;
+	public object maxHp;
+	public object maxSp;
 
 	/// <summary>
 	/// Four equipped skill slots; "none" marks an empty slot, which maps to weapon -1.
 	/// </summary>
-	public static UnityScript.Lang.Array skillIndex = new UnityScript.Lang.Array("skill_ChalkThrowing", "none", "none", "none");
-	public static UnityScript.Lang.Array inventory = new UnityScript.Lang.Array();
-	public static UnityScript.Lang.Array skillIsSold = new UnityScript.Lang.Array(false, false, false, false, false);
+	public UnityScript.Lang.Array skillIndex = new UnityScript.Lang.Array("skill_ChalkThrowing", "none", "none", "none");
+	public UnityScript.Lang.Array inventory = new UnityScript.Lang.Array();
+	public bool[] skillIsSold = new bool[5];
 
-	public static int currentStage = 0;
+	public int currentStage = 0;
+
+	public bool tutCompleted, stage1Completed, stage2Completed, stage3Completed, stage4Completed, stage5Completed;
+	// True on a new game, so that each menu tab's first visit shows its tutorial.
+	public bool MainfirsStart = true, ShopfirsStart = true, StatusfirsStart = true, ReportfirsStart = true;
+	public bool isTut;
+	public int stageChosen;
 
 	//1 : ChalkThrowing, 3 : DecadeStrafe, 4 : DoubleStrafe,
 	//5 : EraserGrenade, 0 : MomentaryBlow, 6 : SpreadImpact
-	public static int[] weaponArray;
+	public int[] weaponArray;
 
-	private static changeWeapon weaponInfo;
+	private changeWeapon weaponInfo;
 
 	public void Awake()
 	{
@@ -43,10 +49,17 @@ public class StatusScript1 : MonoBehaviour
 	}
 
 	//all skill-based stage pass
-	public IEnumerator addStageNum()
+	public void addStageNum()
 	{
 		currentStage++;
 		weaponNumMatch();
+		StartCoroutine(syncWeapons());
+	}
+
+	public void ChangeStgSelected(int stage) { stageChosen = stage; }
+
+	public IEnumerator syncWeapons()
+	{
 		// Short wait after the stage count changes, before looking up the scene's changeWeapon.
 		yield return new WaitForSeconds (.01f);
 		
@@ -101,13 +114,13 @@ public class StatusScript1 : MonoBehaviour
 //waiting for changeWeapon to be intentionally loaded
 public IEnumerator decideWeaponList()
 {
-	// Waits 0.1s so changeWeapon has set up its weaponList before it is copied; this overwrites
-	// the mapping from weaponNumMatch.
+	// Waits 0.1s so changeWeapon has set up its weaponList before the equipped skills are
+	// copied into it.
 	yield return new WaitForSeconds (.1f);
 	
 	for(var i = 0; i < 4; i++)
 	{
-		weaponArray[i] = weaponInfo.weaponList[i];
+		weaponInfo.weaponList[i] = weaponArray[i];
 	}
 }
 

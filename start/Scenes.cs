@@ -1,0 +1,63 @@
+// The scene table (ENGINE.md): each build index's objects, with the components and prefabs that
+// their scripts ask for. Art that a script leaves unset is a blank placeholder named after its
+// field.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	/// <summary>A fresh engine with scene N loaded and its first frame run.</summary>
+	public static void Start(int scene)
+	{
+		Engine.Reset();
+		Engine.SceneBuilder = Build;
+		Engine.LoadLevel(scene);
+		Engine.Frame();
+	}
+
+	static void Build(int n)
+	{
+		switch (n)
+		{
+			case 0: Title(); break;
+		}
+	}
+
+	public static GameObject Make(string name, string tag = "Untagged", GameObject parent = null)
+	{
+		var g = new GameObject(name) { tag = tag };
+		if (parent != null) g.transform.SetParentLocal(parent.transform);
+		return g;
+	}
+
+	public static T Add<T>(GameObject g) where T : Component
+	{
+		T c = g.AddComponent<T>();
+		for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+			{
+				object v = f.GetValue(c);
+				if (v is GUIStyle && ((GUIStyle)v).name == "") ((GUIStyle)v).name = f.Name;
+				if (v != null) continue;
+				if (f.FieldType == typeof(Texture2D) || f.FieldType == typeof(Texture)) f.SetValue(c, new Texture2D(64, 64, f.Name));
+				else if (f.FieldType == typeof(AudioClip)) f.SetValue(c, new AudioClip(f.Name));
+				else if (f.FieldType == typeof(Material)) f.SetValue(c, new Material(f.Name));
+			}
+		return c;
+	}
+
+	static GameObject Prefab(string name, string tag, Action<GameObject> fill)
+	{
+		return Engine.MakeAsset(() => { GameObject g = Make(name, tag); fill(g); return g; });
+	}
+
+	// 0: the title.
+	static void Title()
+	{
+		GameObject status = Prefab("Status", "Status", g => Add<StatusScript>(g));
+		GameObject title = Make("title");
+		Add<AudioSource>(title);
+		Add<titleScreenScript>(title).gameStatus = status;
+	}
+}
