@@ -125,9 +125,9 @@ public class titleScreenScript : MonoBehaviour {
 	private string pointKey9 = "41BD?Btly^*9";
 
 	void Awake () {
-		// This holds the 29 fields read from a save. The Split below replaces this array with one
+		// This holds the 31 fields read from a save. The Split below replaces this array with one
 		// sized to the file.
-		saveData = new string[29];
+		saveData = new string[31];
 		fileLocation = Application.dataPath;
 	}
 
@@ -175,8 +175,8 @@ public class titleScreenScript : MonoBehaviour {
 				// "Status(Clone)". Renaming the prefab breaks every assignment below.
 				currStatus = GameObject.Find("Status(Clone)");
 
-				// Tokens are split on single spaces, so the file must hold 29 space-separated
-				// fields (indices 0 to 28). A short file, or a token shorter than a numeric field
+				// Tokens are split on single spaces, so the file must hold 31 space-separated
+				// fields (indices 0 to 30). A short file, or a token shorter than a numeric field
 				// needs, throws inside this try and ends in the catch below.
 				saveData = file.Split(" "[0]);
 
@@ -388,6 +388,24 @@ public class titleScreenScript : MonoBehaviour {
 					currStatus.GetComponent<StatusScript>().ReportfirsStart = true;
 				} else if(saveData[28] == falseKey0 || saveData[28] == falseKey1 || saveData[28] == falseKey2 || saveData[28] == falseKey3 || saveData[28] == falseKey4 || saveData[28] == falseKey5) {
 					currStatus.GetComponent<StatusScript>().ReportfirsStart = false;
+				} else {
+					Debug.Log("File corrupted!");
+				}
+
+				//stage4Completed
+				if(saveData[29] == trueKey0 || saveData[29] == trueKey1 || saveData[29] == trueKey2 || saveData[29] == trueKey3 || saveData[29] == trueKey4 || saveData[29] == trueKey5) {
+					currStatus.GetComponent<StatusScript>().stage4Completed = true;
+				} else if(saveData[29] == falseKey0 || saveData[29] == falseKey1 || saveData[29] == falseKey2 || saveData[29] == falseKey3 || saveData[29] == falseKey4 || saveData[29] == falseKey5) {
+					currStatus.GetComponent<StatusScript>().stage4Completed = false;
+				} else {
+					Debug.Log("File corrupted!");
+				}
+
+				//stage5Completed
+				if(saveData[30] == trueKey0 || saveData[30] == trueKey1 || saveData[30] == trueKey2 || saveData[30] == trueKey3 || saveData[30] == trueKey4 || saveData[30] == trueKey5) {
+					currStatus.GetComponent<StatusScript>().stage5Completed = true;
+				} else if(saveData[30] == falseKey0 || saveData[30] == falseKey1 || saveData[30] == falseKey2 || saveData[30] == falseKey3 || saveData[30] == falseKey4 || saveData[30] == falseKey5) {
+					currStatus.GetComponent<StatusScript>().stage5Completed = false;
 				} else {
 					Debug.Log("File corrupted!");
 				}

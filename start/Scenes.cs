@@ -21,6 +21,7 @@ public static partial class Scenes
 		switch (n)
 		{
 			case 0: Title(); break;
+			case 2: Menu(); break;
 		}
 	}
 
@@ -59,5 +60,13 @@ public static partial class Scenes
 		GameObject title = Make("title");
 		Add<AudioSource>(title);
 		Add<titleScreenScript>(title).gameStatus = status;
+	}
+
+	// 2: the menu.
+	static void Menu()
+	{
+		GameObject menu = Make("menu");
+		Add<AudioSource>(menu);
+		Add<TestMenu>(menu);
 	}
 }
