@@ -56,7 +56,7 @@ namespace UnityEngine
 		{
 			switch (name.ToLowerInvariant())
 			{
-				case "space": return KeyCode.Space;
+				case "space": case " ": return KeyCode.Space;
 				case "escape": case "esc": return KeyCode.Escape;
 				case "return": case "enter": return KeyCode.Return;
 				case "up": return KeyCode.UpArrow;
