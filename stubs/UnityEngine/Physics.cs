@@ -119,7 +119,9 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center, size = Vector3.one;
+		[SerializeField] Vector3 m_Center;
+		public Vector3 size = Vector3.one;
+		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalSize { get { return size; } }
 	}
