@@ -21,6 +21,9 @@ public static partial class Scenes
 		switch (n)
 		{
 			case 0: Title(); break;
+			case 1: case 6: case 7: case 8: case 9: Stage(n); break;
+			case 3: GameOver(); break;
+			case 4: StageClear(); break;
 		}
 	}
 

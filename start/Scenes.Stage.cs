@@ -1,0 +1,235 @@
+// The stage scenes (1: stage 1, 6-9: stages 2-5), the stage clear (4)
+// and the game over (3): the objects their scripts find by name or tag, with the components and
+// prefabs those scripts ask for. The teacher stands facing the class (-z); the blackboard's
+// symbols appear in front of the miniCamera (+z).
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static readonly string[] StageStudents = { "normalAa", "normalAb", "normalB1b", "normalB2a" };
+	static readonly string[] MoreStudents = { "normalAc", "normalB1a" };
+	static readonly string[] Bosses = { "fatboy", "girl", "littleboy" };
+
+	// 1, 6-9: a stage. Every Awake runs once the whole scene is built.
+	static void Stage(int scene)
+	{
+		int stage = scene == 1 ? 1 : scene - 4;
+		GameObject formulaManager = Make("formulaManager");
+		AddFormulaInfos(formulaManager);
+		Add<PointAddUp>(Make("pointAddUp"));
+		Blackboard();
+		GameObject miniCamera = Make("miniCamera");
+		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
+		Add<Camera>(miniCamera);
+		Add<miniCamera>(miniCamera);
+		GameObject light = Make("BlockAllLight");
+		Light l = Add<Light>(light);
+		l.enabled = false; l.intensity = 0.5f;
+
+		var names = new List<string>(StageStudents);
+		if (stage >= 2) names.AddRange(MoreStudents);
+		if (stage >= 3) names.Add("normalB2b");
+		GameObject tellBlink = Prefab("tellBlink", "Untagged", g => { });
+		Rigidbody[] items = { Item("item1"), Item("item2"), Item("item3") };
+		for (int i = 0; i < names.Count; i++)
+			Student(names[i], new Vector3(-1 + 2 * (i % 4), 0, -5 - 3 * (i / 4)), tellBlink, items, null);
+		if (stage >= 3) Student(Bosses[stage - 3], new Vector3(1, 0, -11), tellBlink, items, stage);
+
+		Teacher();
+		GameObject music = Make("music");
+		Add<AudioSource>(music);
+		Add<musiControl>(music);
+	}
+
+	static void AddFormulaInfos(GameObject g)
+	{
+		Add<FormulaInfo1>(g); Add<FormulaInfo2>(g); Add<FormulaInfo3>(g);
+		Add<FormulaInfoLv1_1>(g); Add<FormulaInfoLv1_2>(g);
+		Add<FormulaInfoLv2_1>(g); Add<FormulaInfoLv2_2>(g); Add<FormulaInfoLv2_3>(g);
+	}
+
+	static GameObject Effect(string name) { return Prefab(name, "Untagged", g => Add<MeshRenderer>(g)); }
+
+	static void Blackboard()
+	{
+		GameObject red = Effect("clickEffectRed"), green = Effect("clickEffectGreen"), blue = Effect("clickEffectBlue");
+		GameObject symbol = Prefab("formulaChar", "FormulaChar", g =>
+		{
+			Add<MeshRenderer>(g);
+			Add<BoxCollider>(g);
+			AddFormulaInfos(g);
+			FormulaChar f = Add<FormulaChar>(g);
+			f.clickEffectRed = red; f.clickEffectGreen = green; f.clickEffectBlue = blue;
+		});
+		GameObject sp = Prefab("formulaSPBonus", "Untagged", g =>
+		{
+			g.transform.localPosition = new Vector3(0, 0, 10);
+			Add<MeshRenderer>(g);
+			Add<BoxCollider>(g);
+			Add<FormulaBonusSP>(g).clickEffectBlue = blue;
+		});
+		GameObject hp = Prefab("formulaHPBonus", "Untagged", g =>
+		{
+			g.transform.localPosition = new Vector3(0, 0, 10);
+			Add<MeshRenderer>(g);
+			Add<BoxCollider>(g);
+			Add<FormulaBonusHP>(g).clickEffectGreen = green;
+		});
+		GameObject clear = Prefab("equationClear", "Untagged", g => { Add<MeshRenderer>(g); Add<equationClear>(g); });
+
+		GameObject plan = Make("pointBonusPlan");
+		plan.transform.localPosition = new Vector3(1, 4, 12);
+		Add<MeshRenderer>(plan).enabled = false;
+		GameObject board = Make("blackboard");
+		board.transform.localPosition = new Vector3(1, 1.5f, 70);
+		LevelMngr m = Add<LevelMngr>(board);
+		m.formulaChar = symbol.GetComponent<FormulaChar>();
+		m.formulaSPBonus = sp.GetComponent<FormulaBonusSP>();
+		m.formulaHPBonus = hp.GetComponent<FormulaBonusHP>();
+		m.equationClearObj = clear.GetComponent<equationClear>();
+		m.pointBonusPlan = plan;
+		Add<BlackBoardGUI>(board);
+		Add<AudioSource>(board);
+	}
+
+	// A thrown thing: rigidbody, small collider, its script (given the explosion it leaves: itemHit
+	// for the students' items, which hurts the teacher, chalkHit for the teacher's).
+	static Rigidbody Projectile(string name, bool item, Action<GameObject, GameObject> script)
+	{
+		GameObject explosion = Prefab(name + "Explosion", "Untagged", g => { if (item) Add<itemHit>(g); else Add<chalkHit>(g); });
+		return Prefab(name, "Untagged", g =>
+		{
+			Add<Rigidbody>(g);
+			Add<BoxCollider>(g).size = new Vector3(0.2f, 0.2f, 0.2f);
+			script(g, explosion);
+		}).GetComponent<Rigidbody>();
+	}
+	static Rigidbody Item(string name) { return Projectile(name, true, (g, e) => Add<item>(g).explosion = e); }
+	static Rigidbody Snake(string name) { return Projectile(name, true, (g, e) => Add<snakeItem>(g).explosion = e); }
+	static Rigidbody Chalk(string name)
+	{
+		GameObject spark = Prefab("spark", "Untagged", g => Add<spark>(g));
+		return Projectile(name, false, (g, e) => { chalk c = Add<chalk>(g); c.explosion = e; c.spark = spark; });
+	}
+
+	// A student (or, with a stage, that stage's boss): mood child, head and body hit zones and the
+	// throwing hand below the root script.
+	static void Student(string name, Vector3 at, GameObject tellBlink, Rigidbody[] items, int? bossStage)
+	{
+		bool boss = bossStage != null, typeA = name.StartsWith("normalA");
+		GameObject root = Make(name);
+		root.transform.localPosition = at;
+		GameObject mood = Make("mood", "Untagged", root);
+		mood.transform.localPosition = new Vector3(0, 2.2f, 0);
+		Add<MeshRenderer>(mood);
+		Add<studentMode>(mood);
+		GameObject head = Make("head", "Untagged", root), body = Make("body", "Untagged", root);
+		head.transform.localPosition = new Vector3(-0.26f, 1.4f, 0);
+		body.transform.localPosition = new Vector3(-0.26f, 0.9f, 0);
+		Add<BoxCollider>(head).size = new Vector3(0.3f, 0.3f, 0.3f);
+		Add<BoxCollider>(body).size = new Vector3(0.5f, 0.5f, 0.5f);
+		if (boss) { Add<gotHeadShotMain>(head); Add<wudiHeadMain>(head); Add<gotBodyShotMain>(body); Add<wudiBodyMain>(body); }
+		else if (typeA) { Add<gotHeadShotA>(head); Add<wudiHeadNormal>(head); Add<gotBodyShot>(body); Add<wudiBodyNormal>(body); }
+		else { Add<gotHeadShotB>(head); Add<wudiHeadNormal2>(head); Add<gotBodyShot>(body); Add<wudiBodyNormal>(body); }
+		GameObject hand = Make("hand", "Untagged", root);
+		hand.transform.localPosition = new Vector3(0.4f, 1.2f, 0.4f);
+		itemThrow t = Add<itemThrow>(hand);
+		t.projectile1 = items[0]; t.projectile2 = items[1]; t.projectile3 = items[2];
+		Add<Animation>(root);
+		if (!boss)
+		{
+			Add<normalstudent>(root).tellBlink = tellBlink;
+		}
+		else
+		{
+			fatboyThrow2 d = bossStage != 4 ? Add<fatboyThrow2>(hand) : null;
+			if (d != null) { d.projectile1 = items[0]; d.projectile2 = items[1]; d.projectile3 = items[2]; }
+			if (bossStage == 5)
+			{
+				snakeThrow s = Add<snakeThrow>(hand);
+				s.projectile1 = Snake("snake1"); s.projectile2 = Snake("snake2"); s.projectile3 = Snake("snake3");
+			}
+			Add<CharacterController>(root);
+			Add<AudioSource>(root);
+			if (bossStage == 3) Add<fatboy>(root).tellBlink = tellBlink;
+			else if (bossStage == 4) Add<girl>(root).tellBlink = tellBlink;
+			else Add<littleboy>(root).tellBlink = tellBlink;
+		}
+		// The capsule sits below the hit zones, so shots reach them.
+		root.GetComponent<CharacterController>().center = new Vector3(0, -1, 0);
+	}
+
+	// The teacher, facing the class: camera, weapon holder with the seven weapons in index order,
+	// the camera rig (resetCamera, cameraShake1/2); MouseLook and skillGUI on in the classroom
+	// view, bonusGUI in the blackboard view.
+	static void Teacher()
+	{
+		GameObject teacher = Make("teacher", "Player");
+		teacher.transform.localPosition = new Vector3(1, 1.5f, -1);
+		teacher.transform.localRotation = Quaternion.Euler(0, 180, 0);
+		GameObject cam = Make("Main Camera", "MainCamera", teacher);
+		cam.transform.localPosition = new Vector3(0, 0.3f, 0);
+		Add<Camera>(cam).enabled = false;
+
+		GameObject holder = Make("weapons", "Untagged", teacher);
+		holder.transform.localPosition = new Vector3(0.3f, 0, 0.5f);
+		Add<changeWeapon>(holder).enabled = false;
+		GameObject blow = Weapon(holder, "MomentaryBlow");
+		Add<BoxCollider>(blow).size = new Vector3(0.1f, 0.02f, 0.1f);
+		Add<blockAll>(blow);
+		Thrower(holder, "ChalkThrowing", 1, Chalk("chalk"));
+		GameObject hand = Weapon(holder, "HandBlock");
+		Add<BoxCollider>(hand).center = new Vector3(0, 0, 0.07f);
+		Add<blockAnimation>(hand);
+		Thrower(holder, "DecadeStrafe", 10, Chalk("decadeChalk"));
+		Thrower(holder, "DoubleStrafe", 2, Chalk("doubleChalk"));
+		GameObject grenade = Thrower(holder, "EraserGrenade", 1, Projectile("eraser", false, (g, e) => Add<eraser>(g).explosion = e));
+		Add<eraserGUI>(Make("eraserGUI", "Untagged", grenade));
+		// Spread impact keeps the field's default number of throws.
+		Thrower(holder, "SpreadImpact", 0, Chalk("spreadChalk"));
+
+		GameObject rig = Make("cameraRig", "Untagged", teacher);
+		Add<resetCamera>(rig);
+		Add<cameraShake1>(rig).enabled = false;
+		Add<cameraShake2>(rig).enabled = false;
+
+		Add<BoxCollider>(teacher);
+		Add<teacher>(teacher);
+		Add<MouseLook>(teacher).enabled = false;
+		Add<skillGUI>(teacher).enabled = false;
+		Add<bonusGUI>(teacher);
+	}
+
+	static GameObject Weapon(GameObject holder, string name)
+	{
+		GameObject w = Make(name, "Untagged", holder);
+		Add<Animation>(w);
+		return w;
+	}
+
+	static GameObject Thrower(GameObject holder, string name, int throwNo, Rigidbody projectile)
+	{
+		GameObject w = Weapon(holder, name);
+		Add<throwAnimation>(w);
+		chalkThrow c = Add<chalkThrow>(w);
+		if (throwNo > 0) c.throwNo = throwNo;
+		c.projectile = projectile;
+		return w;
+	}
+
+	// 4: the stage clear.
+	static void StageClear()
+	{
+		GameObject g = Make("stageClear");
+		Add<stageClear>(g);
+		Add<AudioSource>(g);
+	}
+
+	// 3: the game over.
+	static void GameOver()
+	{
+		Add<GameOverScript>(Make("gameOver"));
+	}
+}
