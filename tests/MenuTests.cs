@@ -141,27 +141,31 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void StartingTheChosenStageAdvancesTheStageStoresTheChoiceAndLoadsItsScene()
+	public void StartingTheChosenStageAdvancesTheStageStoresTheChoiceAndArmsTheEquippedSkills()
 	{
 		Play.NewGameInMenu();
-		Play.Do(Tutorial, StartStage);
-		Assert.Equal(5, Application.loadedLevel);
+		Play.Status.tutCompleted = true;
+		Play.Do(ShopTab, Play.CloseTutorial, Buy(0), MainTab, "wait 0.1", Stage1, StartStage);
+		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(1, Play.Status.currentStage);
-		Assert.Equal(0, Play.Status.stageChosen);
-		Assert.True(Play.Status.isTut);
+		Assert.Equal(1, Play.Status.stageChosen);
+		Play.Do("wait 0.2", "key space", "key s", "wait 0.1");
+		changeWeapon weapons = GameObject.Find("teacher").GetComponentInChildren<changeWeapon>();
+		Assert.Equal(new[] { 1, 4, -1, -1 }, weapons.weaponList);
+		Assert.Equal(4, weapons.selectedWeapon);
 	}
 
 	[Fact]
-	public void ALockedStageCannotBeChosenOrStarted()
+	public void ALockedStageCannotBeStartedButTheTutorialAlwaysCan()
 	{
 		Play.NewGameInMenu();
 		Play.Do(Stage1, StartStage, "wait 0.1");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(0, Play.Status.currentStage);
-		Play.Status.tutCompleted = true;
-		Play.Do("wait 0.1", Stage1, StartStage);
-		Assert.Equal(1, Application.loadedLevel);
-		Assert.Equal(1, Play.Status.stageChosen);
+		Play.Do(Tutorial, StartStage);
+		Assert.Equal(5, Application.loadedLevel);
+		Assert.Equal(0, Play.Status.stageChosen);
+		Assert.True(Play.Status.isTut);
 	}
 
 	[Fact]

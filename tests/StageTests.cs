@@ -8,19 +8,16 @@ public class StageTests
 {
 	const string ReturnButton = "click 328 675";
 
-	// From the title's new game into a stage, as the menu starts one (current stage advanced,
-	// stage chosen, its scene loaded at the end of the menu's frame).
+	// From the title's new game into a stage through the menu, with the stages before it done.
 	static void EnterStage(int stage, int scene)
 	{
-		Play.Start(0);
+		Play.NewGameInMenu();
 		UnityEngine.Random.seed = 7;
 		FormulaChar.zQueue = FormulaBonusHP.zQueue = FormulaBonusSP.zQueue = 0;
-		Play.Do("click 1045 376");
 		StatusScript s = Play.Status;
-		s.addStageNum();
-		s.ChangeStgSelected(stage);
-		Engine.LoadLevel(scene);
-		Play.Do("wait 0.1");
+		s.tutCompleted = s.stage1Completed = s.stage2Completed = true;
+		Play.Do("wait 0.1", "click 88 " + (120 + 24.6 * (stage - 1)).ToString("0"), "click 487 459", "wait 0.1");
+		Assert.Equal(scene, Application.loadedLevel);
 	}
 
 	static LevelMngr Board { get { return (LevelMngr)UnityEngine.Object.FindObjectOfType(typeof(LevelMngr)); } }

@@ -1,19 +1,14 @@
-// Stand-in for the engine's Standard Assets MouseLook script (Camera-Control/Mouse Look), which the
-// teacher carries: it turns its object with the Mouse X / Mouse Y axes, the vertical look clamped.
+// Stand-in for the mouse-look script from outside the game that the teacher carries (on in the
+// classroom view): it turns its object with the Mouse X / Mouse Y axes.
 using UnityEngine;
 
-[AddComponentMenu("Camera-Control/Mouse Look")]
 public class MouseLook : MonoBehaviour
 {
-	public float sensitivityX = 15F, sensitivityY = 15F;
-	public float minimumY = -60F, maximumY = 60F;
-	float rotationY = 0F;
+	const float degreesPerUnit = 15;
 
-	void Update()
+	public void Update()
 	{
-		float rotationX = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX;
-		rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
-		rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
-		transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
+		transform.Rotate(new Vector3(0, Input.GetAxis("Mouse X") * degreesPerUnit, 0), Space.World);
+		transform.Rotate(new Vector3(-Input.GetAxis("Mouse Y") * degreesPerUnit, 0, 0), Space.Self);
 	}
 }
