@@ -69,7 +69,9 @@ public static class Player
 			RaycastHit hit;
 			if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x >= UnityEngine.Screen.width || p.y >= UnityEngine.Screen.height) continue;
 			if (!Physics.Raycast(cam.ScreenPointToRay(p), out hit) || hit.collider != c) continue;
-			sb.AppendLine("Object " + c.gameObject.name + " " + Mathf.Round(p.x) + " " + Mathf.Round(UnityEngine.Screen.height - p.y));
+			Renderer look = c.renderer;
+			string shows = look != null && look.material.mainTexture != null ? " " + look.material.mainTexture.name : "";
+			sb.AppendLine("Object " + c.gameObject.name + " " + Mathf.Round(p.x) + " " + Mathf.Round(UnityEngine.Screen.height - p.y) + shows);
 		}
 		return sb.ToString();
 	}

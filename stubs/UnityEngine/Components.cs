@@ -56,8 +56,14 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material = new Material("material");
-		public Material sharedMaterial { get { return material; } set { material = value; } }
+		public Material sharedMaterial = new Material("material");
+		bool ownMaterial;
+		/// <summary>This renderer's own copy of the shared material, made on first use.</summary>
+		public Material material
+		{
+			get { if (!ownMaterial) { sharedMaterial = new Material(sharedMaterial); ownMaterial = true; } return sharedMaterial; }
+			set { sharedMaterial = value; ownMaterial = true; }
+		}
 		public Material[] materials { get { return new[] { material }; } set { material = value[0]; } }
 	}
 	public class MeshRenderer : Renderer { }
