@@ -8,8 +8,6 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length = 1;
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 	}
 
@@ -20,37 +18,29 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		public Texture2D(int width, int height, string name) : this(width, height) { this.name = name; }
+		public Texture2D(int width, int height, string name) { this.width = width; this.height = height; this.name = name; }
 	}
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
 		public Texture mainTexture;
-		public Vector2 mainTextureOffset, mainTextureScale = new Vector2(1, 1);
-		public Material() { }
 		public Material(string name) { this.name = name; }
-		public Material(Material other) { name = other.name; color = other.color; mainTexture = other.mainTexture; }
+		public Material(Material other) { name = other.name; mainTexture = other.mainTexture; }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1;
 		public bool isPlaying;
 		/// <summary>Every clip this source was asked to play once, in order.</summary>
 		public List<string> oneShots = new List<string>();
 		/// <summary>Every clip played at a point, in order.</summary>
 		public static List<string> PlayedAtPoint = new List<string>();
 		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
-		public void PlayOneShot(AudioClip c, float volumeScale) { oneShots.Add(c == null ? "" : c.name); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { PlayClipAtPoint(c, position, 1); }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) { PlayedAtPoint.Add(c == null ? "" : c.name); }
+		public void PlayOneShot(AudioClip c) { oneShots.Add(c == null ? "" : c.name); }
+		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { PlayedAtPoint.Add(c == null ? "" : c.name); }
 	}
 
 	public class Renderer : Component
@@ -62,38 +52,26 @@ namespace UnityEngine
 		public Material material
 		{
 			get { if (!ownMaterial) { sharedMaterial = new Material(sharedMaterial); ownMaterial = true; } return sharedMaterial; }
-			set { sharedMaterial = value; ownMaterial = true; }
 		}
-		public Material[] materials { get { return new[] { material }; } set { material = value[0]; } }
 	}
 	public class MeshRenderer : Renderer { }
 
 	public class Light : Behaviour
 	{
-		public float intensity = 1, range = 10;
-		public Color color = Color.white;
+		public float intensity = 1;
 	}
-
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public class AnimationState
 	{
 		public string name;
-		public float time, speed = 1, weight = 1, length = 1;
-		public float normalizedSpeed { get { return speed / length; } set { speed = value * length; } }
 		public bool enabled;
-		public int layer;
-		public WrapMode wrapMode;
-		public float normalizedTime { get { return time / length; } set { time = value * length; } }
+		public float normalizedSpeed = 1;
 	}
 
-	/// <summary>Clips are known by name only; a clip that was never named is made on first use, 1 s long.</summary>
+	/// <summary>Clips are known by name only; a clip that was never named is made on first use.
+	/// Playing one marks it, and only it, as playing.</summary>
 	public class Animation : Behaviour
 	{
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 		public List<AnimationState> states = new List<AnimationState>();
 
 		public AnimationState this[string clip]
@@ -105,48 +83,17 @@ namespace UnityEngine
 				return s;
 			}
 		}
-		public bool isPlaying { get { return states.Any(s => s.enabled); } }
-		public bool IsPlaying(string clip) { return this[clip].enabled; }
-		public bool Play() { return states.Count > 0 && Play(states[0].name); }
-		public bool Play(string clip) { return Play(clip, PlayMode.StopSameLayer); }
-		public bool Play(string clip, PlayMode mode)
+		public void Play(string clip)
 		{
 			AnimationState s = this[clip];
-			foreach (AnimationState o in states) if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.enabled = false;
-			s.enabled = true; s.time = 0;
-			return true;
+			foreach (AnimationState o in states) o.enabled = o == s;
 		}
-		public void CrossFade(string clip) { Play(clip); }
-		public void CrossFade(string clip, float fade) { Play(clip); }
-		public void CrossFade(string clip, float fade, PlayMode mode) { Play(clip, mode); }
-		public void Blend(string clip) { this[clip].enabled = true; }
-		public void Blend(string clip, float weight) { this[clip].enabled = true; }
-		public void PlayQueued(string clip) { Play(clip); }
-		public void Stop() { foreach (AnimationState s in states) s.enabled = false; }
 		public void Stop(string clip) { this[clip].enabled = false; }
-		public void Rewind(string clip) { this[clip].time = 0; }
-		public void Sample() { }
-
-		internal void Advance(float dt)
-		{
-			if (!enabled) return;
-			foreach (AnimationState s in states.Where(x => x.enabled))
-			{
-				s.time += dt * s.speed;
-				WrapMode w = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-				if (s.time >= s.length && (w == WrapMode.Default || w == WrapMode.Once)) { s.enabled = false; s.time = 0; }
-			}
-		}
 	}
 
 	public class ParticleEmitter : Component
 	{
-		public bool emit = true, enabled = true;
-		public float minSize = 0.1f, maxSize = 0.1f, minEnergy = 1, maxEnergy = 1, minEmission = 10, maxEmission = 10;
-		public int emitted;
-		public void Emit() { emitted++; }
-		public void Emit(int count) { emitted += count; }
-		public void ClearParticles() { emitted = 0; }
+		public bool emit = true;
 	}
 
 	public class GUIElement : Behaviour { }
@@ -154,24 +101,18 @@ namespace UnityEngine
 	public class GUITexture : GUIElement
 	{
 		public Texture texture;
-		public Color color = Color.gray;
 		public Rect pixelInset;
-		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
 	}
 
 	public class GUIText : GUIElement
 	{
 		public string text = "";
-		public Material material = new Material("font");
-		public Vector2 pixelOffset;
-		public Color color = Color.white;
 	}
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+		public float fieldOfView = 60, farClipPlane = 1000;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public Rect pixelRect { get { return new Rect(0, 0, Screen.width, Screen.height); } }
 
 		/// <summary>The first enabled camera tagged "MainCamera".</summary>
 		public static Camera main
@@ -183,7 +124,7 @@ namespace UnityEngine
 			get { return Engine.LiveObjects().Select(g => g.camera).Where(c => c != null && c.enabled).ToArray(); }
 		}
 
-		float Tan { get { return Mathf.Sin(fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(fieldOfView * 0.5f * Mathf.Deg2Rad); } }
+		float Tan { get { return (float)System.Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); } }
 
 		/// <summary>Screen point (origin bottom left) to a ray from the camera.</summary>
 		public Ray ScreenPointToRay(Vector3 p)

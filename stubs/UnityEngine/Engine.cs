@@ -132,7 +132,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in LiveBehaviours())
 				if (Runs(b) && !b.started) { b.started = true; Messages.Call(b, "Start"); }
 			foreach (MonoBehaviour b in LiveBehaviours()) if (Runs(b) && b.started) Messages.Call(b, "Update");
-			foreach (Animation a in LiveObjects().Select(g => g.animation).Where(a => a != null).ToList()) a.Advance(Time.deltaTime);
 			Coroutine.StepAll();
 			GUI.BeginFrame();
 			foreach (MonoBehaviour b in LiveBehaviours())

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum ScaleMode { StretchToFill, ScaleAndCrop }
 
 	public class GUIContent
 	{
@@ -23,27 +21,15 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Texture2D background;
-		public Color textColor = Color.black;
 	}
 
 	[System.Serializable]
 	public class GUIStyle
 	{
 		public string name = "";
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-		public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState();
-		public int fontSize;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool wordWrap;
+		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other)
-		{
-			name = other.name; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap;
-			normal = Copy(other.normal); hover = Copy(other.hover); active = Copy(other.active);
-			onNormal = Copy(other.onNormal); onHover = Copy(other.onHover); onActive = Copy(other.onActive);
-		}
-		static GUIStyleState Copy(GUIStyleState s) { return new GUIStyleState { background = s.background, textColor = s.textColor }; }
+		public GUIStyle(GUIStyle other) { name = other.name; normal = new GUIStyleState { background = other.normal.background }; }
 	}
 
 	/// <summary>One element the last frame drew.</summary>
@@ -59,8 +45,6 @@ namespace UnityEngine
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white;
-		public static bool enabled = true;
-		public static int depth;
 		static readonly Stack<KeyValuePair<Rect, Vector2>> scrolls = new Stack<KeyValuePair<Rect, Vector2>>();
 		static bool clickUsed;
 		static List<GUIRecord> drawing = new List<GUIRecord>();
@@ -69,7 +53,7 @@ namespace UnityEngine
 
 		internal static void Reset() { drawing.Clear(); Drawn = new List<GUIRecord>(); BeginBehaviour(); }
 		internal static void BeginFrame() { drawing = new List<GUIRecord>(); clickUsed = false; }
-		internal static void BeginBehaviour() { matrix = Matrix4x4.identity; color = Color.white; enabled = true; scrolls.Clear(); }
+		internal static void BeginBehaviour() { matrix = Matrix4x4.identity; color = Color.white; scrolls.Clear(); }
 		internal static void EndFrame() { Drawn = drawing; }
 
 		static Rect ToScreen(Rect r)
@@ -94,7 +78,7 @@ namespace UnityEngine
 
 		static bool Clicked(Rect screen)
 		{
-			if (!Input.GetMouseButtonDown(0) || !enabled || clickUsed) return false;
+			if (!Input.GetMouseButtonDown(0) || clickUsed) return false;
 			Vector2 p = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			foreach (var s in scrolls)
 			{
@@ -109,30 +93,19 @@ namespace UnityEngine
 			return new Rect(a.x, a.y, b.x - a.x, b.y - a.y);
 		}
 
-		public static void Label(Rect r, string text) { Label(r, new GUIContent(text), null); }
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, new GUIContent(text), style); }
 		public static void Label(Rect r, Texture image) { Label(r, new GUIContent(image), null); }
-		public static void Label(Rect r, Texture image, GUIStyle style) { Label(r, new GUIContent(image), style); }
-		public static void Label(Rect r, GUIContent content) { Label(r, content, null); }
 		public static void Label(Rect r, GUIContent content, GUIStyle style) { Record("Label", r, Name(content, style)); }
-		public static void Box(Rect r, string text) { Record("Box", r, Name(new GUIContent(text), null)); }
 
-		public static bool Button(Rect r, string text) { return Button(r, new GUIContent(text), null); }
-		public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, new GUIContent(text), style); }
-		public static bool Button(Rect r, Texture image) { return Button(r, new GUIContent(image), null); }
-		public static bool Button(Rect r, Texture image, GUIStyle style) { return Button(r, new GUIContent(image), style); }
-		public static bool Button(Rect r, GUIContent content) { return Button(r, content, null); }
 		public static bool Button(Rect r, GUIContent content, GUIStyle style) { return Clicked(Record("Button", r, Name(content, style))); }
 
 		public static void DrawTexture(Rect r, Texture image) { DrawTexture(r, image, ScaleMode.StretchToFill, true, 0); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { DrawTexture(r, image, mode, true, 0); }
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { DrawTexture(r, image, mode, alphaBlend, 0); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect)
 		{
 			Record("Texture", r, image == null ? "" : image.name);
 		}
 
-		public static string TextArea(Rect r, string text) { return TextArea(r, text, null); }
 		public static string TextArea(Rect r, string text, GUIStyle style) { Record("TextArea", r, "\"" + text + "\""); return text; }
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)

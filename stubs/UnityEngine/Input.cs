@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return (float)(frameSeconds * timeScale); } }
-		public static float realtimeSinceStartup { get { return (float)(frameCount * frameSeconds); } }
 		public static int frameCount { get; private set; }
 		internal static void Advance() { frameCount++; now += frameSeconds * timeScale; }
 		internal static void Reset() { now = 0; frameCount = 0; timeScale = 1; }
@@ -72,14 +71,10 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
 		public static bool GetKey(KeyCode k) { return held.Contains(k); }
 		public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
-		public static bool GetKeyUp(KeyCode k) { return false; }
 		public static bool anyKeyDown { get { return down.Count > 0 || buttonDown[0] || buttonDown[1] || buttonDown[2]; } }
-		public static bool anyKey { get { return held.Count > 0 || buttonHeld[0] || buttonHeld[1] || buttonHeld[2]; } }
 		public static bool GetMouseButtonDown(int b) { return buttonDown[b]; }
 		public static bool GetMouseButton(int b) { return buttonHeld[b]; }
-		public static bool GetMouseButtonUp(int b) { return false; }
 		public static bool GetButtonDown(string name) { return name == "Fire1" && buttonDown[0]; }
-		public static bool GetButton(string name) { return name == "Fire1" && buttonHeld[0]; }
 		public static float GetAxis(string name)
 		{
 			return name == "Mouse X" ? axisX : name == "Mouse Y" ? axisY : 0;
@@ -107,7 +102,6 @@ namespace UnityEngine
 	{
 		public static int loadedLevel { get; internal set; }
 		public static string dataPath = ".";
-		public static bool isPlaying { get { return true; } }
 		public static void LoadLevel(int index) { Engine.RequestLevel(index); }
 		public static void Quit() { Engine.QuitRequested = true; }
 	}
@@ -115,9 +109,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Engine.Write("Error: " + message); }
-		public static void DrawLine(Vector3 from, Vector3 to) { }
-		public static void DrawRay(Vector3 from, Vector3 dir) { }
 	}
 }

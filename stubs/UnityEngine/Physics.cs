@@ -6,8 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	public struct Ray
 	{
 		public Vector3 origin, direction;
@@ -20,14 +18,12 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 point, normal;
 		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct Bounds
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-		public Vector3 size { get { return extents * 2; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 		public bool Intersects(Bounds b)
@@ -62,40 +58,20 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.rigidbody; } }
 	}
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			float dt = Time.fixedDeltaTime;
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force * dt / mass; break;
-				case ForceMode.Acceleration: velocity += force * dt; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
-		}
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
-		public void AddTorque(Vector3 torque) { }
-		public void Sleep() { velocity = Vector3.zero; }
-		public void WakeUp() { }
+		public Vector3 velocity;
+		public bool useGravity = true;
+		/// <summary>A force over one fixed step, at unit mass.</summary>
+		public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * Time.fixedDeltaTime; }
 	}
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
-		public Material material;
+		public bool enabled = true;
 		internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 LocalSize { get { return Vector3.one; } }
 		public Bounds bounds
@@ -193,17 +169,16 @@ namespace UnityEngine
 			var colliders = LiveColliders();
 			foreach (Rigidbody rb in Engine.LiveObjects().Select(g => g.rigidbody).Where(r => r != null).ToList())
 			{
-				if (rb.isKinematic) continue;
 				if (rb.useGravity) rb.velocity += gravity * dt;
 				rb.transform.position += rb.velocity * dt;
 			}
 			var now = new HashSet<KeyValuePair<Collider, Collider>>();
 			foreach (Collider a in colliders)
 			{
-				if (a.attachedRigidbody == null || a.isTrigger) continue;
+				if (a.attachedRigidbody == null) continue;
 				foreach (Collider b in colliders)
 				{
-					if (a == b || b.isTrigger || a.transform.root == b.transform.root) continue;
+					if (a == b || a.transform.root == b.transform.root) continue;
 					var pair = new KeyValuePair<Collider, Collider>(a, b);
 					if (ignored.Contains(pair) || !a.bounds.Intersects(b.bounds)) continue;
 					now.Add(pair); now.Add(new KeyValuePair<Collider, Collider>(b, a));
