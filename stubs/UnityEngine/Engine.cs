@@ -57,11 +57,6 @@ namespace UnityEngine
 		}
 		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.Live; }
 
-		internal static Type FindType(string name)
-		{
-			return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
-		}
-
 		internal static void AwakeComponent(Component c)
 		{
 			if (c.awoken) return;

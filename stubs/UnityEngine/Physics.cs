@@ -10,13 +10,11 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float d) { return origin + direction * d; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point, normal;
 		public float distance;
 	}
 
@@ -51,7 +49,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point, normal;
-		public Collider thisCollider, otherCollider;
 	}
 
 	public class Collision
@@ -88,7 +85,7 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			float d;
 			if (!bounds.IntersectRay(ray, out d) || d > maxDistance) return false;
-			hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d), normal = -ray.direction };
+			hit = new RaycastHit { collider = this, distance = d };
 			return true;
 		}
 	}
@@ -206,7 +203,7 @@ namespace UnityEngine
 		static void Send(Collider self, Collider other, Vector3 point, Vector3 normal)
 		{
 			if (self.destroyed || self.gameObject.destroyed) return;
-			var c = new Collision { collider = other, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = self, otherCollider = other } } };
+			var c = new Collision { collider = other, contacts = new[] { new ContactPoint { point = point, normal = normal } } };
 			self.gameObject.SendMessage("OnCollisionEnter", c, SendMessageOptions.DontRequireReceiver);
 		}
 
