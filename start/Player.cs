@@ -61,19 +61,29 @@ public static class Player
 	{
 		var sb = new StringBuilder();
 		foreach (GUIRecord r in GUI.Drawn) sb.AppendLine(r.ToString());
-		Camera cam = Camera.main ?? Camera.allCameras.FirstOrDefault();
-		if (cam == null) return sb.ToString();
 		foreach (Collider c in UnityEngine.Object.FindObjectsOfType(typeof(Collider)).Cast<Collider>().Where(c => c.enabled))
 		{
-			Vector3 p = cam.WorldToScreenPoint(c.bounds.center);
-			RaycastHit hit;
-			if (p.z <= 0 || p.x < 0 || p.y < 0 || p.x >= UnityEngine.Screen.width || p.y >= UnityEngine.Screen.height) continue;
-			if (!Physics.Raycast(cam.ScreenPointToRay(p), out hit) || hit.collider != c) continue;
+			Vector2? p = ClickPoint(c);
+			if (p == null) continue;
 			Renderer look = c.renderer;
 			string shows = look != null && look.material.mainTexture != null ? " " + look.material.mainTexture.name : "";
-			sb.AppendLine("Object " + c.gameObject.name + " " + Mathf.Round(p.x) + " " + Mathf.Round(UnityEngine.Screen.height - p.y) + shows);
+			sb.AppendLine("Object " + c.gameObject.name + " " + p.Value.x + " " + p.Value.y + shows);
 		}
 		return sb.ToString();
+	}
+
+	/// <summary>Where a click (origin top left) reaches the collider, if the enabled camera shows
+	/// its center and nothing nearer covers it.</summary>
+	public static Vector2? ClickPoint(Collider c)
+	{
+		Camera cam = Camera.main ?? Camera.allCameras.FirstOrDefault();
+		if (cam == null) return null;
+		Vector3 p = cam.WorldToScreenPoint(c.bounds.center);
+		p = new Vector3(Mathf.Round(p.x), Mathf.Round(p.y), 0);
+		RaycastHit hit;
+		if (p.x < 0 || p.y < 0 || p.x >= UnityEngine.Screen.width || p.y >= UnityEngine.Screen.height) return null;
+		if (!Physics.Raycast(cam.ScreenPointToRay(p), out hit) || hit.collider != c) return null;
+		return new Vector2(p.x, UnityEngine.Screen.height - p.y);
 	}
 
 	static string Show(string name)

@@ -29,13 +29,9 @@ public class StageTests
 	// Clicks the object where the enabled camera shows it, if nothing nearer covers it.
 	static bool Click(Component target)
 	{
-		Camera cam = Camera.main ?? Camera.allCameras.First();
-		Vector3 p = cam.WorldToScreenPoint(target.collider.bounds.center);
-		p = new Vector3(Mathf.Round(p.x), Mathf.Round(p.y), 0);
-		RaycastHit hit;
-		if (p.x < 0 || p.y < 0 || p.x >= 1280 || p.y >= 720) return false;
-		if (!Physics.Raycast(cam.ScreenPointToRay(p), out hit) || hit.collider != target.collider) return false;
-		Play.Do(string.Format(CultureInfo.InvariantCulture, "click {0} {1}", p.x, 720 - p.y));
+		Vector2? p = Player.ClickPoint(target.collider);
+		if (p == null) return false;
+		Play.Do(string.Format(CultureInfo.InvariantCulture, "click {0} {1}", p.Value.x, p.Value.y));
 		return true;
 	}
 

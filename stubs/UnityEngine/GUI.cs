@@ -59,6 +59,10 @@ namespace UnityEngine
 		static Rect ToScreen(Rect r)
 		{
 			foreach (var s in scrolls) { r.x += s.Key.x - s.Value.x; r.y += s.Key.y - s.Value.y; }
+			return ByMatrix(r);
+		}
+		static Rect ByMatrix(Rect r)
+		{
 			Vector3 a = matrix.MultiplyPoint(new Vector3(r.x, r.y, 0)), b = matrix.MultiplyPoint(new Vector3(r.xMax, r.yMax, 0));
 			return new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
 		}
@@ -82,15 +86,9 @@ namespace UnityEngine
 			Vector2 p = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			foreach (var s in scrolls)
 			{
-				Rect clip = ToScreenClip(s.Key);
-				if (!clip.Contains(p)) return false;
+				if (!ByMatrix(s.Key).Contains(p)) return false;
 			}
 			return clickUsed = screen.Contains(p);
-		}
-		static Rect ToScreenClip(Rect r)
-		{
-			Vector3 a = matrix.MultiplyPoint(new Vector3(r.x, r.y, 0)), b = matrix.MultiplyPoint(new Vector3(r.xMax, r.yMax, 0));
-			return new Rect(a.x, a.y, b.x - a.x, b.y - a.y);
 		}
 
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, new GUIContent(text), style); }

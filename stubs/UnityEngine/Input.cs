@@ -13,9 +13,8 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return (float)(frameSeconds * timeScale); } }
-		public static int frameCount { get; private set; }
-		internal static void Advance() { frameCount++; now += frameSeconds * timeScale; }
-		internal static void Reset() { now = 0; frameCount = 0; timeScale = 1; }
+		internal static void Advance() { now += frameSeconds * timeScale; }
+		internal static void Reset() { now = 0; timeScale = 1; }
 	}
 
 	public static class Input
@@ -37,7 +36,7 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			down.Clear();
-			for (int i = 0; i < 3; i++) { if (buttonDown[i]) buttonHeld[i] = false; buttonDown[i] = false; }
+			for (int i = 0; i < 3; i++) buttonDown[i] = buttonHeld[i] = false;
 			held.Clear(); held.UnionWith(heldOn);
 			axisX = axisY = 0;
 		}
