@@ -55,6 +55,8 @@ public class GameOverScript : MonoBehaviour
 		if(GUI.Button(new Rect(Screen.width/2 - 350/2, 90, 350, 100), GUIContent.none, buttonStyleRetry))
 		{
 			isLoading = true;
+			// The retried stage's weapons get the equipped skills, as a start from the menu gives them.
+			gameStatus.SendMessage("syncWeapons");
 			// Stages 1 to 5 map to scenes 1, 6, 7, 8 and 9; any other value leaves isLoading set
 			// with no scene load.
 			if (currStage == 1)

@@ -1,7 +1,8 @@
 // The stage scenes (1: stage 1, 6-9: stages 2-5), the stage clear (4)
 // and the game over (3): the objects their scripts find by name or tag, with the components and
-// prefabs those scripts ask for. The teacher stands facing the class (-z); the blackboard's
-// symbols appear in front of the miniCamera (+z).
+// prefabs those scripts ask for. The teacher stands facing the class (-z) on the classroom's floor
+// (y 0); the blackboard's symbols appear in front of the miniCamera (+z). What is thrown flies
+// straight, without gravity, but for the eraser grenade, which drops.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -11,11 +12,15 @@ public static partial class Scenes
 	static readonly string[] StageStudents = { "normalAa", "normalAb", "normalB1b", "normalB2a" };
 	static readonly string[] MoreStudents = { "normalAc", "normalB1a" };
 	static readonly string[] Bosses = { "fatboy", "girl", "littleboy" };
+	static readonly Vector3 TeacherAt = new Vector3(1, 1.5f, -1);
+
+	/// <summary>The stage (1-5) that scene N plays; 0 for any other scene.</summary>
+	static int StageOf(int scene) { return scene == 1 ? 1 : scene >= 6 && scene <= 9 ? scene - 4 : 0; }
 
 	// 1, 6-9: a stage. Every Awake runs once the whole scene is built.
 	static void Stage(int scene)
 	{
-		int stage = scene == 1 ? 1 : scene - 4;
+		int stage = StageOf(scene);
 		GameObject formulaManager = Make("formulaManager");
 		AddFormulaInfos(formulaManager);
 		Add<PointAddUp>(Make("pointAddUp"));
@@ -24,6 +29,9 @@ public static partial class Scenes
 		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
 		Add<Camera>(miniCamera);
 		Add<miniCamera>(miniCamera);
+		GameObject floor = Make("floor");
+		floor.transform.localPosition = new Vector3(1, -0.5f, -5);
+		Add<BoxCollider>(floor).size = new Vector3(30, 1, 30);
 		GameObject light = Make("BlockAllLight");
 		Light l = Add<Light>(light);
 		l.enabled = false; l.intensity = 0.5f;
@@ -33,9 +41,10 @@ public static partial class Scenes
 		if (stage >= 3) names.Add("normalB2b");
 		GameObject tellBlink = Prefab("tellBlink", "Untagged", g => { });
 		Rigidbody[] items = { Item("item1"), Item("item2"), Item("item3") };
+		// The back row sits between the front row's students, in the teacher's line of throw.
 		for (int i = 0; i < names.Count; i++)
-			Student(names[i], new Vector3(-1 + 2 * (i % 4), 0, -5 - 3 * (i / 4)), tellBlink, items, null);
-		if (stage >= 3) Student(Bosses[stage - 3], new Vector3(1, 0, -11), tellBlink, items, stage);
+			Student(names[i], new Vector3(-1 + 2 * (i % 4) + i / 4, 0, -5 - 3 * (i / 4)), tellBlink, items, null);
+		if (stage >= 3) Student(Bosses[stage - 3], new Vector3(1, 0, -9), tellBlink, items, stage);
 
 		Teacher();
 		GameObject music = Make("music");
@@ -101,7 +110,7 @@ public static partial class Scenes
 		GameObject explosion = Prefab(name + "Explosion", "Untagged", g => { if (item) Add<itemHit>(g); else Add<chalkHit>(g); });
 		return Prefab(name, "Untagged", g =>
 		{
-			Add<Rigidbody>(g);
+			Add<Rigidbody>(g).useGravity = false;
 			Add<BoxCollider>(g).size = new Vector3(0.2f, 0.2f, 0.2f);
 			script(g, explosion);
 		}).GetComponent<Rigidbody>();
@@ -114,8 +123,8 @@ public static partial class Scenes
 		return Projectile(name, false, (g, e) => { chalk c = Add<chalk>(g); c.explosion = e; c.spark = spark; });
 	}
 
-	// A student (or, with a stage, that stage's boss): mood child, head and body hit zones and the
-	// throwing hand below the root script.
+	// A student (or, with a stage, that stage's boss): mood and face children, head and body hit
+	// zones with their guards, and the throwing hand, aimed at the teacher, below the root script.
 	static void Student(string name, Vector3 at, GameObject tellBlink, Rigidbody[] items, int? bossStage)
 	{
 		bool boss = bossStage != null, typeA = name.StartsWith("normalA");
@@ -125,16 +134,20 @@ public static partial class Scenes
 		mood.transform.localPosition = new Vector3(0, 2.2f, 0);
 		Add<MeshRenderer>(mood);
 		Add<studentMode>(mood);
-		GameObject head = Make("head", "Untagged", root), body = Make("body", "Untagged", root);
-		head.transform.localPosition = new Vector3(-0.26f, 1.4f, 0);
-		body.transform.localPosition = new Vector3(-0.26f, 0.9f, 0);
-		Add<BoxCollider>(head).size = new Vector3(0.3f, 0.3f, 0.3f);
-		Add<BoxCollider>(body).size = new Vector3(0.5f, 0.5f, 0.5f);
-		if (boss) { Add<gotHeadShotMain>(head); Add<wudiHeadMain>(head); Add<gotBodyShotMain>(body); Add<wudiBodyMain>(body); }
-		else if (typeA) { Add<gotHeadShotA>(head); Add<wudiHeadNormal>(head); Add<gotBodyShot>(body); Add<wudiBodyNormal>(body); }
-		else { Add<gotHeadShotB>(head); Add<wudiHeadNormal2>(head); Add<gotBodyShot>(body); Add<wudiBodyNormal>(body); }
+		GameObject face = Make("face", "Untagged", root);
+		face.transform.localPosition = new Vector3(0, 1.5f, 0.2f);
+		Add<MeshRenderer>(face);
+		Add<studentFace>(face);
+		// The normal students' zone centers lie 0.26 m to the side; the bosses' do not.
+		float x = boss ? 0 : -0.26f;
+		GameObject head = Zone(root, "head", x, 0.3f), body = Zone(root, "body", x, 0.5f);
+		GameObject headGuard = Zone(root, "headGuard", x, 0.3f), bodyGuard = Zone(root, "bodyGuard", x, 0.5f);
+		if (boss) { Add<gotHeadShotMain>(head); Add<gotBodyShotMain>(body); Add<wudiHeadMain>(headGuard).notWudiHead(); Add<wudiBodyMain>(bodyGuard).notWudiBody(); }
+		else if (typeA) { Add<gotHeadShotA>(head); Add<gotBodyShot>(body); Add<wudiHeadNormal>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
+		else { Add<gotHeadShotB>(head); Add<gotBodyShot>(body); Add<wudiHeadNormal2>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
 		GameObject hand = Make("hand", "Untagged", root);
 		hand.transform.localPosition = new Vector3(0.4f, 1.2f, 0.4f);
+		hand.transform.rotation = Quaternion.FromToRotation(Vector3.forward, TeacherAt - hand.transform.position);
 		itemThrow t = Add<itemThrow>(hand);
 		t.projectile1 = items[0]; t.projectile2 = items[1]; t.projectile3 = items[2];
 		Add<Animation>(root);
@@ -161,13 +174,26 @@ public static partial class Scenes
 		root.GetComponent<CharacterController>().center = new Vector3(0, -1, 0);
 	}
 
+	// A hit zone, or the guard beside it, stretched five times upright: the raised centers that its
+	// scripts set (idle, sleep and game poses; a guard's wudi) lie on the student's head or body, the
+	// lowered ones (hide; a guard's notWudi) under the floor, out of a throw's reach. A knocked-out
+	// student's zones are hidden and its guards raised over them until it comes back.
+	static GameObject Zone(GameObject root, string name, float x, float size)
+	{
+		GameObject g = Make(name, "Untagged", root);
+		g.transform.localPosition = new Vector3(x, 0.17f, 0);
+		g.transform.localScale = new Vector3(1, 5, 1);
+		Add<BoxCollider>(g).size = new Vector3(size, size / 5, size);
+		return g;
+	}
+
 	// The teacher, facing the class: camera, weapon holder with the seven weapons in index order,
 	// the camera rig (resetCamera, cameraShake1/2); MouseLook and skillGUI on in the classroom
 	// view, bonusGUI in the blackboard view.
 	static void Teacher()
 	{
 		GameObject teacher = Make("teacher", "Player");
-		teacher.transform.localPosition = new Vector3(1, 1.5f, -1);
+		teacher.transform.localPosition = TeacherAt;
 		teacher.transform.localRotation = Quaternion.Euler(0, 180, 0);
 		GameObject cam = Make("Main Camera", "MainCamera", teacher);
 		cam.transform.localPosition = new Vector3(0, 0.3f, 0);
@@ -180,12 +206,17 @@ public static partial class Scenes
 		Add<BoxCollider>(blow).size = new Vector3(0.1f, 0.02f, 0.1f);
 		Add<blockAll>(blow);
 		Thrower(holder, "ChalkThrowing", 1, Chalk("chalk"));
+		// Raised (its center lifted 0.47), the hand's box stands before the teacher's face, across the
+		// items thrown at him; lowered, it lets them pass above.
 		GameObject hand = Weapon(holder, "HandBlock");
-		Add<BoxCollider>(hand).center = new Vector3(0, 0, 0.07f);
+		hand.transform.localPosition = new Vector3(-0.3f, -0.47f, 0.18f);
+		BoxCollider handBox = Add<BoxCollider>(hand);
+		handBox.center = new Vector3(0, 0, 0.07f);
+		handBox.size = new Vector3(1.2f, 0.6f, 0.2f);
 		Add<blockAnimation>(hand);
 		Thrower(holder, "DecadeStrafe", 10, Chalk("decadeChalk"));
 		Thrower(holder, "DoubleStrafe", 2, Chalk("doubleChalk"));
-		GameObject grenade = Thrower(holder, "EraserGrenade", 1, Projectile("eraser", false, (g, e) => Add<eraser>(g).explosion = e));
+		GameObject grenade = Thrower(holder, "EraserGrenade", 1, Projectile("eraser", false, (g, e) => { Add<eraser>(g).explosion = e; g.rigidbody.useGravity = true; }));
 		Add<eraserGUI>(Make("eraserGUI", "Untagged", grenade));
 		// Spread impact keeps the field's default number of throws.
 		Thrower(holder, "SpreadImpact", 0, Chalk("spreadChalk"));

@@ -7,11 +7,18 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>A fresh engine with scene N loaded and its first frame run.</summary>
+	/// <summary>A fresh engine with scene N loaded and its first frame run. A scene past the title
+	/// first gets the status object that the title's New game makes (the tutorial shop has its own);
+	/// a stage is chosen and started on it as the menu does.</summary>
 	public static void Start(int scene)
 	{
 		Engine.Reset();
 		Engine.SceneBuilder = Build;
+		if (scene != 0 && scene != 10)
+		{
+			var status = ((GameObject)UnityEngine.Object.Instantiate(StatusPrefab())).GetComponent<StatusScript>();
+			if (StageOf(scene) > 0) { status.ChangeStgSelected(StageOf(scene)); status.addStageNum(); }
+		}
 		Engine.LoadLevel(scene);
 		Engine.Frame();
 	}
@@ -56,10 +63,12 @@ public static partial class Scenes
 		return Engine.MakeAsset(() => { GameObject g = Make(name, tag); fill(g); return g; });
 	}
 
+	static GameObject StatusPrefab() { return Prefab("Status", "Status", g => Add<StatusScript>(g)); }
+
 	// 0: the title.
 	static void Title()
 	{
-		GameObject status = Prefab("Status", "Status", g => Add<StatusScript>(g));
+		GameObject status = StatusPrefab();
 		GameObject title = Make("title");
 		Add<AudioSource>(title);
 		Add<titleScreenScript>(title).gameStatus = status;

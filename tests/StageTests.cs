@@ -8,20 +8,22 @@ public class StageTests
 {
 	const string ReturnButton = "click 328 675";
 
-	// From the title's new game into a stage through the menu, with the stages before it done.
-	static void EnterStage(int stage, int scene)
+	// From the title's new game into a stage through the menu, with the stages before it done and
+	// the skills, if given, equipped in slots 1-4.
+	internal static void EnterStage(int stage, int scene, params string[] skills)
 	{
 		Play.NewGameInMenu();
 		UnityEngine.Random.seed = 7;
 		FormulaChar.zQueue = FormulaBonusHP.zQueue = FormulaBonusSP.zQueue = 0;
 		StatusScript s = Play.Status;
 		s.tutCompleted = s.stage1Completed = s.stage2Completed = true;
+		for (int i = 0; i < skills.Length; i++) s.AddSkillSlot(skills[i], i);
 		Play.Do("wait 0.1", "click 88 " + (120 + 24.6 * (stage - 1)).ToString("0"), "click 487 459", "wait 0.1");
 		Assert.Equal(scene, Application.loadedLevel);
 	}
 
 	static LevelMngr Board { get { return (LevelMngr)UnityEngine.Object.FindObjectOfType(typeof(LevelMngr)); } }
-	static teacher Teacher { get { return (teacher)UnityEngine.Object.FindObjectOfType(typeof(teacher)); } }
+	internal static teacher Teacher { get { return (teacher)UnityEngine.Object.FindObjectOfType(typeof(teacher)); } }
 	static string[] Formula { get { return (string[])Board.GetFormulaArray().ToBuiltin(typeof(string)); } }
 	static bool Needed(string v) { return Formula.Contains(v); }
 	static bool Done(string v) { return Formula.Contains(v + "_C"); }

@@ -183,9 +183,15 @@ namespace UnityEngine
 			object[] args = ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) };
 			object result;
 			try { result = m.Invoke(b, args); }
-			catch (TargetInvocationException e) { throw new Exception(b.GetType().Name + "." + name + ": " + e.InnerException.Message, e.InnerException); }
+			catch (TargetInvocationException e) { LogException(e.InnerException, b, name); return true; }
 			if (result is IEnumerator) Coroutine.Start(b, (IEnumerator)result, name);
 			return true;
+		}
+
+		/// <summary>A script's exception is logged, as the engine does, and the frame goes on.</summary>
+		internal static void LogException(Exception e, MonoBehaviour b, string name)
+		{
+			Engine.Write(e.GetType().Name + ": " + e.Message + " (" + b.GetType().Name + "." + (name ?? "coroutine") + ")");
 		}
 
 		internal static void Send(IEnumerable<GameObject> targets, string name, object value, SendMessageOptions options)
@@ -270,7 +276,10 @@ namespace UnityEngine
 				if (waitingFor != null && !waitingFor.done) return;
 				waitingFor = null;
 				IEnumerator top = stack.Peek();
-				if (!top.MoveNext())
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) { Messages.LogException(e, owner, name); done = true; return; }
+				if (!more)
 				{
 					stack.Pop();
 					if (stack.Count == 0) done = true;

@@ -24,6 +24,11 @@ namespace UnityEngine
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
+		public bool Contains(Vector3 p)
+		{
+			for (int i = 0; i < 3; i++) if (p[i] < min[i] || p[i] > max[i]) return false;
+			return true;
+		}
 		public bool Intersects(Bounds b)
 		{
 			for (int i = 0; i < 3; i++) if (min[i] > b.max[i] || max[i] < b.min[i]) return false;
@@ -149,6 +154,7 @@ namespace UnityEngine
 			return LiveColliders().Where(c => c.bounds.Intersects(sphere)).ToArray();
 		}
 
+		/// <summary>The nearest collider on the ray; as in the engine, one that holds the ray's start is skipped.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance = float.MaxValue)
 		{
 			hit = new RaycastHit();
@@ -156,6 +162,7 @@ namespace UnityEngine
 			foreach (Collider c in LiveColliders())
 			{
 				RaycastHit h;
+				if (c.bounds.Contains(ray.origin)) continue;
 				if (c.Raycast(ray, out h, distance) && (!found || h.distance < hit.distance)) { hit = h; found = true; }
 			}
 			return found;
