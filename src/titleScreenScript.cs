@@ -289,7 +289,7 @@ public class titleScreenScript : MonoBehaviour {
 
 				//inventory
 
-				gameStatus.GetComponent<StatusScript>().inventory.Clear();
+				currStatus.GetComponent<StatusScript>().inventory.Clear();
 
 				// Fields 12 to 16 are up to five inventory entries, pushed in file order. Because
 				// inventory is a stack, the last pushed entry is on top.
@@ -417,6 +417,7 @@ public class titleScreenScript : MonoBehaviour {
 			catch (Exception) {
 				// Any exception is reported as a missing file, including a malformed save.
 				Debug.Log("File not found.");
+				Destroy(currStatus);
 				isLoading = false;
 				// This opens the message box below, which stays up until OK is pressed.
 				noFile = true;

@@ -37,6 +37,23 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void ABrokenSaveLeavesNoStatusBehindForTheNewGame()
+	{
+		Play.NewGameInMenu();
+		Play.Status.tutCompleted = Play.Status.stage1Completed = true;
+		// Shop, buy Double Strafe, back to Main, save.
+		Play.Do("click 190 32", Play.CloseTutorial, "click 483 100", "click 67 32", "wait 0.1", "click 79 459", "wait 0.1");
+		// The save's first 17 fields: flags, slots and inventory are read, then the load breaks.
+		string save = Path.Combine(Play.DataPath, "Save.kfs");
+		File.WriteAllText(save, string.Join(" ", File.ReadAllText(save).Split(' '), 0, 17));
+		Play.Start(0, keepData: true);
+		Play.Do(LoadButton, OkButton, "wait 0.1", StartButton);
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.False(Play.Status.tutCompleted || Play.Status.stage1Completed);
+		Assert.Equal(0, Play.Status.ReturnInventoryLength());
+	}
+
+	[Fact]
 	public void CreditsFadeInThenAKeyShowsTheSourcesAndAnotherClosesThem()
 	{
 		Play.Start();
