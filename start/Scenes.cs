@@ -25,6 +25,7 @@ public static partial class Scenes
 			case 2: Menu(); break;
 			case 3: GameOver(); break;
 			case 4: StageClear(); break;
+			case 10: TutorialShop(); break;
 		}
 	}
 
@@ -71,5 +72,16 @@ public static partial class Scenes
 		GameObject menu = Make("menu");
 		Add<AudioSource>(menu);
 		Add<TestMenu>(menu);
+	}
+
+	// 10: the tutorial shop, with its own Status (made first: tutMenu's Awake looks for the tag,
+	// and TutorialShop's Awake for the menu).
+	static void TutorialShop()
+	{
+		Add<StatusScript>(Make("Status", "Status"));
+		GameObject menu = Make("menu");
+		Add<AudioSource>(menu);
+		Add<tutMenu>(menu);
+		Add<TutorialShop>(Make("tutorialShop"));
 	}
 }
