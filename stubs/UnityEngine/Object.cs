@@ -228,7 +228,8 @@ namespace UnityEngine
 		{
 			MethodInfo m = Messages.Find(GetType(), methodName, value == null ? 0 : 1);
 			object result = m.Invoke(this, value == null ? null : new[] { Messages.Convert(value, m.GetParameters()[0].ParameterType) });
-			return Coroutine.Start(this, (IEnumerator)result, methodName);
+			// A method that is no coroutine has just run, as the engine runs it; nothing to start.
+			return result is IEnumerator ? Coroutine.Start(this, (IEnumerator)result, methodName) : null;
 		}
 		public void StopCoroutine(string methodName) { Coroutine.Stop(this, methodName); }
 		public void StopAllCoroutines() { Coroutine.Stop(this, null); }
