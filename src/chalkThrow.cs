@@ -11,17 +11,19 @@ public class chalkThrow : MonoBehaviour {
 	public float spCost = 20.0f;
 	public float forThrowTwo = 0.0f;
 	private float lastShot = -10.0f;
-	private static teacher teachStatus;
+	// The stage's teacher, or the tutorial's tutTeacher: both hold spNum.
+	private static MonoBehaviour teachStatus;
 	public AudioClip attack;
 	
 	public void Awake() {
-		teachStatus = (teacher)FindObjectOfType(typeof(teacher));
+		teachStatus = (MonoBehaviour)(FindObjectOfType(typeof(teacher)) ?? FindObjectOfType(typeof(tutTeacher)));
 	}
 
 	
 	public IEnumerator Fire () {
-		if (Time.time > reloadTime + lastShot && teachStatus.spNum >= spCost) {
-		    teachStatus.spNum -= spCost;
+		float spNum = (float)Boo.Lang.Runtime.RuntimeServices.GetProperty(teachStatus, "spNum");
+		if (Time.time > reloadTime + lastShot && spNum >= spCost) {
+		    Boo.Lang.Runtime.RuntimeServices.SetProperty(teachStatus, "spNum", spNum - spCost);
 		    for (var i = 0; i < throwNo; i++) {
     	        lastShot = Time.time;
     	        BroadcastMessage("handThrow");
