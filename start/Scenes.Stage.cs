@@ -124,8 +124,9 @@ public static partial class Scenes
 	}
 
 	// A student (or, with a stage, that stage's boss): mood and face children, head and body hit
-	// zones with their guards, and the throwing hand, aimed at the teacher, below the root script.
-	static void Student(string name, Vector3 at, GameObject tellBlink, Rigidbody[] items, int? bossStage)
+	// zones with their guards, and the throwing hand, aimed at the teacher, below the root script
+	// (the tutorial's: tutStuMode, tutNormalStu or tutFatboy).
+	static void Student(string name, Vector3 at, GameObject tellBlink, Rigidbody[] items, int? bossStage, bool tutorial = false)
 	{
 		bool boss = bossStage != null, typeA = name.StartsWith("normalA");
 		GameObject root = Make(name);
@@ -133,7 +134,7 @@ public static partial class Scenes
 		GameObject mood = Make("mood", "Untagged", root);
 		mood.transform.localPosition = new Vector3(0, 2.2f, 0);
 		Add<MeshRenderer>(mood);
-		Add<studentMode>(mood);
+		if (tutorial) Add<tutStuMode>(mood); else Add<studentMode>(mood);
 		GameObject face = Make("face", "Untagged", root);
 		face.transform.localPosition = new Vector3(0, 1.5f, 0.2f);
 		Add<MeshRenderer>(face);
@@ -151,7 +152,11 @@ public static partial class Scenes
 		itemThrow t = Add<itemThrow>(hand);
 		t.projectile1 = items[0]; t.projectile2 = items[1]; t.projectile3 = items[2];
 		Add<Animation>(root);
-		if (!boss)
+		if (tutorial)
+		{
+			if (boss) Add<tutFatboy>(root).tellBlink = tellBlink; else Add<tutNormalStu>(root).tellBlink = tellBlink;
+		}
+		else if (!boss)
 		{
 			Add<normalstudent>(root).tellBlink = tellBlink;
 		}
@@ -189,8 +194,9 @@ public static partial class Scenes
 
 	// The teacher, facing the class: camera, weapon holder with the seven weapons in index order,
 	// the camera rig (resetCamera, cameraShake1/2); MouseLook and skillGUI on in the classroom
-	// view, bonusGUI in the blackboard view.
-	static void Teacher()
+	// view, bonusGUI in the blackboard view (the tutorial's: tutTeacher, tutBonusGUI, and tutWeapon
+	// on the holder).
+	static void Teacher(bool tutorial = false)
 	{
 		GameObject teacher = Make("teacher", "Player");
 		teacher.transform.localPosition = TeacherAt;
@@ -202,6 +208,7 @@ public static partial class Scenes
 		GameObject holder = Make("weapons", "Untagged", teacher);
 		holder.transform.localPosition = new Vector3(0.3f, 0, 0.5f);
 		Add<changeWeapon>(holder).enabled = false;
+		if (tutorial) Add<tutWeapon>(holder);
 		GameObject blow = Weapon(holder, "MomentaryBlow");
 		Add<BoxCollider>(blow).size = new Vector3(0.1f, 0.02f, 0.1f);
 		Add<blockAll>(blow);
@@ -227,10 +234,10 @@ public static partial class Scenes
 		Add<cameraShake2>(rig).enabled = false;
 
 		Add<BoxCollider>(teacher);
-		Add<teacher>(teacher);
+		if (tutorial) Add<tutTeacher>(teacher); else Add<teacher>(teacher);
 		Add<MouseLook>(teacher).enabled = false;
 		Add<skillGUI>(teacher).enabled = false;
-		Add<bonusGUI>(teacher);
+		if (tutorial) Add<tutBonusGUI>(teacher); else Add<bonusGUI>(teacher);
 	}
 
 	static GameObject Weapon(GameObject holder, string name)

@@ -32,6 +32,7 @@ public static partial class Scenes
 			case 2: Menu(); break;
 			case 3: GameOver(); break;
 			case 4: StageClear(); break;
+			case 5: TutorialClassroom(); break;
 			case 10: TutorialShop(); break;
 		}
 	}
