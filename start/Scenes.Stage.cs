@@ -143,7 +143,8 @@ public static partial class Scenes
 		float x = boss ? 0 : -0.26f;
 		GameObject head = Zone(root, "head", x, 0.3f), body = Zone(root, "body", x, 0.5f);
 		GameObject headGuard = Zone(root, "headGuard", x, 0.3f), bodyGuard = Zone(root, "bodyGuard", x, 0.5f);
-		if (boss) { Add<gotHeadShotMain>(head); Add<gotBodyShotMain>(body); Add<wudiHeadMain>(headGuard).notWudiHead(); Add<wudiBodyMain>(bodyGuard).notWudiBody(); }
+		// The bosses' zones start in the idle pose: their scripts set it only after a hit.
+		if (boss) { Add<gotHeadShotMain>(head).MoveIdleHead(); Add<gotBodyShotMain>(body).MoveIdleBody(); Add<wudiHeadMain>(headGuard).notWudiHead(); Add<wudiBodyMain>(bodyGuard).notWudiBody(); }
 		else if (typeA) { Add<gotHeadShotA>(head); Add<gotBodyShot>(body); Add<wudiHeadNormal>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
 		else { Add<gotHeadShotB>(head); Add<gotBodyShot>(body); Add<wudiHeadNormal2>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
 		GameObject hand = Make("hand", "Untagged", root);
