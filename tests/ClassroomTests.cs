@@ -18,10 +18,10 @@ public class ClassroomTests
 	}
 
 	// Turns the teacher (the mouse look) so that what the weapon holder throws flies at the point.
-	static void Aim(Vector3 target)
+	internal static void Aim(Vector3 target)
 	{
-		Transform t = Teacher.transform;
-		Vector3 hand = t.InverseTransformPoint(Weapons.transform.position), e = t.eulerAngles;
+		Transform t = GameObject.Find("teacher").transform;
+		Vector3 hand = t.InverseTransformPoint(t.GetComponentInChildren<changeWeapon>().transform.position), e = t.eulerAngles;
 		float yaw = e.y, pitch = e.x;
 		for (int i = 0; i < 5; i++)
 		{

@@ -1,0 +1,100 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+public class TutorialTests
+{
+	const string Click = "click 10 10", TutorialButton = "click 88 84", StartButton = "click 487 459", ReturnButton = "click 328 675";
+
+	static int Dialog { get { return ((Tutorial)UnityEngine.Object.FindObjectOfType(typeof(Tutorial))).dialog; } }
+	static tutFormulaInfo Formula { get { return GameObject.Find("formulaManager").GetComponent<tutFormulaInfo>(); } }
+	static Vector3 Head<T>(string student) where T : Component { return GameObject.Find(student).GetComponentInChildren<T>().collider.bounds.center; }
+
+	// From the title's new game into the tutorial through the menu.
+	static void EnterTutorial()
+	{
+		Play.NewGameInMenu();
+		UnityEngine.Random.seed = 7;
+		tutFormula.zQueue = tutHp.zQueue = tutSp.zQueue = 0;
+		Play.Do(TutorialButton, StartButton, "wait 0.5");
+		Assert.Equal(5, Application.loadedLevel);
+	}
+
+	// Clicks symbols the formula still needs, each as it shows, until done.
+	static void TeachUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 2000 && !done(); i++)
+		{
+			foreach (tutFormula f in UnityEngine.Object.FindObjectsOfType(typeof(tutFormula)))
+			{
+				Vector2? p = Player.ClickPoint(f.collider);
+				int slot = Array.IndexOf((string[])Formula.formulaArrayCompleted.ToBuiltin(typeof(string)), f.formulaCharVar);
+				if (p == null || slot < 0) continue;
+				Play.Do(string.Format(CultureInfo.InvariantCulture, "click {0} {1}", p.Value.x, p.Value.y));
+				break;
+			}
+			Play.Do("wait 0.05");
+		}
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void U1_TheTutorialWalksItsStepsThenClearsAndUnlocksStage1()
+	{
+		EnterTutorial();
+		Play.Do(Click, "wait 0.2", Click, "wait 0.2", Click, "wait 0.2", Click, "wait 0.2");
+		TeachUntil(() => Dialog == 5);
+		Play.Do("wait 1.2", Click, "wait 0.2", Click, "wait 0.2", "key a", "wait 1.2");
+		Assert.True(GameObject.Find("teacher").GetComponent<tutTeacher>().onFire);
+		Play.Do(Click, "wait 0.2", Click, "wait 0.2", "hold space 0.1", "wait 1.2", Click, "wait 0.2", Click, "wait 0.2", Click, "wait 0.2");
+		Assert.Equal(17, Dialog);
+		// Once the sleeper lies on his desk, at his head.
+		Play.Do("wait 0.5");
+		ClassroomTests.Aim(Head<gotHeadShotA>("normalAa"));
+		Play.Do(Click, "wait 2.5");
+		Assert.False(GameObject.Find("normalAa").GetComponent<tutNormalStu>().sleeping);
+		Play.Do(Click, "wait 0.2", Click, "wait 0.2");
+		Assert.Equal(20, Dialog);
+		ClassroomTests.Aim(Head<gotHeadShotMain>("fatboy"));
+		for (int i = 0; i < 200 && !(UnityEngine.Object.FindObjectOfType(typeof(item)) is item it && it.transform.position.z > -2.3f); i++) Play.Do("wait 0.05");
+		Play.Do("rclick 640 360", "wait 0.5", Click, "wait 0.2", "key s", "wait 0.1", Click, "wait 0.2");
+		Assert.Equal(24, Dialog);
+		for (int i = 0; i < 10 && Dialog == 24; i++) Play.Do(Click, "wait 1.1");
+		Play.Do("wait 1.2", Click, "wait 0.2", Click, "wait 0.2", "hold space 0.1", Click, "wait 0.2", Click, "wait 0.2");
+		Assert.Equal(31, Dialog);
+		TeachUntil(() => Application.loadedLevel == 4);
+		Play.Do("wait 1.1", "key space", "wait 0.1", ReturnButton, "wait 0.1");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.True(Play.Status.tutCompleted);
+		Assert.True(Play.Drawn("Main_Stage1"));
+	}
+
+	[Fact]
+	public void AStepThatWaitsForItsKeyOrActionDoesNotAdvanceOnAClick()
+	{
+		EnterTutorial();
+		Tutorial tutorial = (Tutorial)UnityEngine.Object.FindObjectOfType(typeof(Tutorial));
+		tutorial.dialog = 11;
+		Play.Do(Click, "wait 0.2", Click, "wait 0.2");
+		Assert.Equal(12, Dialog);
+		Play.Do("hold space 0.1", "wait 1.2", Click, "wait 0.2", Click, "wait 0.2", Click, "wait 0.2");
+		Assert.Equal(17, Dialog);
+		// Thrown straight ahead, the chalk misses the sleeper.
+		Play.Do(Click, "wait 2.5");
+		Assert.Equal(17, Dialog);
+		Assert.True(GameObject.Find("normalAa").GetComponent<tutNormalStu>().sleeping);
+	}
+
+	[Fact]
+	public void FinishingTheFormulaMarksTheTutorialCompletedAndClearsIsTut()
+	{
+		EnterTutorial();
+		((Tutorial)UnityEngine.Object.FindObjectOfType(typeof(Tutorial))).dialog = 30;
+		Assert.True(Play.Status.isTut);
+		Play.Do(Click, "wait 0.2");
+		TeachUntil(() => Application.loadedLevel == 4);
+		Assert.True(Play.Status.tutCompleted);
+		Assert.False(Play.Status.isTut);
+	}
+}
