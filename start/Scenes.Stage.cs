@@ -13,6 +13,12 @@ public static partial class Scenes
 	static readonly string[] MoreStudents = { "normalAc", "normalB1a" };
 	static readonly string[] Bosses = { "fatboy", "girl", "littleboy" };
 	static readonly Vector3 TeacherAt = new Vector3(1, 1.5f, -1);
+	// The seats (x) of the front row (z -5), then of the back row (z -8), and the boss's step: the
+	// lines of throw between the teacher and each of them pass clear of the others. fatboy's step
+	// lies where the teacher's aim band for his dodge points (fatboyAnimeHoldKey.cs: about 13° right
+	// of facing the class, 6° up), near enough that his dodge outlasts the throw.
+	static readonly float[] Seats = { -2, 1, 3, 5, -3, 0, 3 };
+	static readonly Vector3 BossAt = new Vector3(0, 0.35f, -4.25f);
 
 	/// <summary>The stage (1-5) that scene N plays; 0 for any other scene.</summary>
 	static int StageOf(int scene) { return scene == 1 ? 1 : scene >= 6 && scene <= 9 ? scene - 4 : 0; }
@@ -29,9 +35,7 @@ public static partial class Scenes
 		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
 		Add<Camera>(miniCamera);
 		Add<miniCamera>(miniCamera);
-		GameObject floor = Make("floor");
-		floor.transform.localPosition = new Vector3(1, -0.5f, -5);
-		Add<BoxCollider>(floor).size = new Vector3(30, 1, 30);
+		Floor();
 		GameObject light = Make("BlockAllLight");
 		Light l = Add<Light>(light);
 		l.enabled = false; l.intensity = 0.5f;
@@ -41,15 +45,21 @@ public static partial class Scenes
 		if (stage >= 3) names.Add("normalB2b");
 		GameObject tellBlink = Prefab("tellBlink", "Untagged", g => { });
 		Rigidbody[] items = { Item("item1"), Item("item2"), Item("item3") };
-		// The back row sits between the front row's students, in the teacher's line of throw.
 		for (int i = 0; i < names.Count; i++)
-			Student(names[i], new Vector3(-1 + 2 * (i % 4) + i / 4, 0, -5 - 3 * (i / 4)), tellBlink, items, null);
-		if (stage >= 3) Student(Bosses[stage - 3], new Vector3(1, 0, -9), tellBlink, items, stage);
+			Student(names[i], new Vector3(Seats[i], 0, i < 4 ? -5 : -8), tellBlink, items, null);
+		if (stage >= 3) Student(Bosses[stage - 3], BossAt, tellBlink, items, stage);
 
 		Teacher();
 		GameObject music = Make("music");
 		Add<AudioSource>(music);
 		Add<musiControl>(music);
+	}
+
+	static void Floor()
+	{
+		GameObject floor = Make("floor");
+		floor.transform.localPosition = new Vector3(1, -0.5f, -5);
+		Add<BoxCollider>(floor).size = new Vector3(30, 1, 30);
 	}
 
 	static void AddFormulaInfos(GameObject g)
@@ -124,8 +134,8 @@ public static partial class Scenes
 	}
 
 	// A student (or, with a stage, that stage's boss): mood and face children, head and body hit
-	// zones with their guards, and the throwing hand, aimed at the teacher, below the root script
-	// (the tutorial's: tutStuMode, tutNormalStu or tutFatboy).
+	// zones with their guards, and the throwing hand (a boss's second hand beside it), aimed at the
+	// teacher, below the root script (the tutorial's: tutStuMode, tutNormalStu or tutFatboy).
 	static void Student(string name, Vector3 at, GameObject tellBlink, Rigidbody[] items, int? bossStage, bool tutorial = false)
 	{
 		bool boss = bossStage != null, typeA = name.StartsWith("normalA");
@@ -143,13 +153,11 @@ public static partial class Scenes
 		float x = boss ? 0 : -0.26f;
 		GameObject head = Zone(root, "head", x, 0.3f), body = Zone(root, "body", x, 0.5f);
 		GameObject headGuard = Zone(root, "headGuard", x, 0.3f), bodyGuard = Zone(root, "bodyGuard", x, 0.5f);
-		// The bosses' zones start in the idle pose: their scripts set it only after a hit.
+		// The zones start in the idle pose, the guards lowered.
 		if (boss) { Add<gotHeadShotMain>(head).MoveIdleHead(); Add<gotBodyShotMain>(body).MoveIdleBody(); Add<wudiHeadMain>(headGuard).notWudiHead(); Add<wudiBodyMain>(bodyGuard).notWudiBody(); }
-		else if (typeA) { Add<gotHeadShotA>(head); Add<gotBodyShot>(body); Add<wudiHeadNormal>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
-		else { Add<gotHeadShotB>(head); Add<gotBodyShot>(body); Add<wudiHeadNormal2>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
-		GameObject hand = Make("hand", "Untagged", root);
-		hand.transform.localPosition = new Vector3(0.4f, 1.2f, 0.4f);
-		hand.transform.rotation = Quaternion.FromToRotation(Vector3.forward, TeacherAt - hand.transform.position);
+		else if (typeA) { Add<gotHeadShotA>(head).MoveIdleHead(); Add<gotBodyShot>(body).MoveIdleBody(); Add<wudiHeadNormal>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
+		else { Add<gotHeadShotB>(head).MoveIdleHead(); Add<gotBodyShot>(body).MoveIdleBody(); Add<wudiHeadNormal2>(headGuard).notWudiHead(); Add<wudiBodyNormal>(bodyGuard).notWudiBody(); }
+		GameObject hand = Hand(root, 0.4f);
 		itemThrow t = Add<itemThrow>(hand);
 		t.projectile1 = items[0]; t.projectile2 = items[1]; t.projectile3 = items[2];
 		Add<Animation>(root);
@@ -163,7 +171,7 @@ public static partial class Scenes
 		}
 		else
 		{
-			fatboyThrow2 d = bossStage != 4 ? Add<fatboyThrow2>(hand) : null;
+			fatboyThrow2 d = bossStage != 4 ? Add<fatboyThrow2>(Hand(root, -0.4f)) : null;
 			if (d != null) { d.projectile1 = items[0]; d.projectile2 = items[1]; d.projectile3 = items[2]; }
 			if (bossStage == 5)
 			{
@@ -178,6 +186,16 @@ public static partial class Scenes
 		}
 		// The capsule sits below the hit zones, so shots reach them.
 		root.GetComponent<CharacterController>().center = new Vector3(0, -1, 0);
+	}
+
+	// A throwing hand, aimed at the teacher, on the side of him that it is on: two hands' throws
+	// fly apart.
+	static GameObject Hand(GameObject root, float x)
+	{
+		GameObject hand = Make("hand", "Untagged", root);
+		hand.transform.localPosition = new Vector3(x, 1.2f, 0.4f);
+		hand.transform.rotation = Quaternion.FromToRotation(Vector3.forward, TeacherAt + new Vector3(x / 2, 0, 0) - hand.transform.position);
+		return hand;
 	}
 
 	// A hit zone, or the guard beside it, stretched five times upright: the raised centers that its
@@ -220,7 +238,7 @@ public static partial class Scenes
 		hand.transform.localPosition = new Vector3(-0.3f, -0.47f, 0.18f);
 		BoxCollider handBox = Add<BoxCollider>(hand);
 		handBox.center = new Vector3(0, 0, 0.07f);
-		handBox.size = new Vector3(1.2f, 0.6f, 0.2f);
+		handBox.size = new Vector3(1.6f, 0.6f, 0.2f);
 		Add<blockAnimation>(hand);
 		Thrower(holder, "DecadeStrafe", 10, Chalk("decadeChalk"));
 		Thrower(holder, "DoubleStrafe", 2, Chalk("doubleChalk"));

@@ -15,9 +15,7 @@ public static partial class Scenes
 		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
 		Add<Camera>(miniCamera);
 		Add<miniCamera>(miniCamera);
-		GameObject floor = Make("floor");
-		floor.transform.localPosition = new Vector3(1, -0.5f, -5);
-		Add<BoxCollider>(floor).size = new Vector3(30, 1, 30);
+		Floor();
 
 		GameObject tellBlink = Prefab("tellBlink", "Untagged", g => { });
 		Rigidbody[] items = { Item("item1"), Item("item2"), Item("item3") };

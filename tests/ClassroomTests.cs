@@ -7,11 +7,11 @@ using Xunit;
 public class ClassroomTests
 {
 	static teacher Teacher { get { return StageTests.Teacher; } }
-	static changeWeapon Weapons { get { return Teacher.GetComponentInChildren<changeWeapon>(); } }
+	internal static changeWeapon Weapons { get { return Teacher.GetComponentInChildren<changeWeapon>(); } }
 	static normalstudent Student(string name) { return GameObject.Find(name).GetComponent<normalstudent>(); }
 	static Vector3 Head(Component student) { return student.GetComponentInChildren<gotHeadShotA>().collider.bounds.center; }
 
-	static void WaitFor(Func<bool> done, float seconds)
+	internal static void WaitFor(Func<bool> done, float seconds)
 	{
 		for (int i = 0; i < seconds * 20 && !done(); i++) Play.Do("wait 0.05");
 		Assert.True(done());
@@ -34,7 +34,7 @@ public class ClassroomTests
 	}
 
 	// Into the stage's classroom view, weapon A chosen.
-	static void EnterClassroom(int stage, int scene, params string[] skills)
+	internal static void EnterClassroom(int stage, int scene, params string[] skills)
 	{
 		StageTests.EnterStage(stage, scene, skills);
 		Play.Do("wait 0.2", "key space", "key a", "wait 0.1");

@@ -17,6 +17,8 @@ public class StageTests
 		FormulaChar.zQueue = FormulaBonusHP.zQueue = FormulaBonusSP.zQueue = 0;
 		StatusScript s = Play.Status;
 		s.tutCompleted = s.stage1Completed = s.stage2Completed = true;
+		s.stage3Completed = stage > 3;
+		s.stage4Completed = stage > 4;
 		for (int i = 0; i < skills.Length; i++) s.AddSkillSlot(skills[i], i);
 		Play.Do("wait 0.1", "click 88 " + (120 + 24.6 * (stage - 1)).ToString("0"), "click 487 459", "wait 0.1");
 		Assert.Equal(scene, Application.loadedLevel);

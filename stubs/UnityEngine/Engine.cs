@@ -117,9 +117,10 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.Advance();
-			while (fixedTime + Time.fixedDeltaTime <= Time.time)
+			for (float now = Time.time; fixedTime + Time.fixedDeltaTime <= now; Time.fixedStepTime = -1)
 			{
 				fixedTime += Time.fixedDeltaTime;
+				Time.fixedStepTime = fixedTime;
 				foreach (MonoBehaviour b in LiveBehaviours()) if (Runs(b)) Messages.Call(b, "FixedUpdate");
 				Physics.Step(Time.fixedDeltaTime);
 			}

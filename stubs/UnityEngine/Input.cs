@@ -9,12 +9,14 @@ namespace UnityEngine
 	{
 		const double frameSeconds = 1.0 / 60;
 		static double now;
+		/// <summary>The fixed step's time while FixedUpdate runs; negative otherwise.</summary>
+		internal static double fixedStepTime = -1;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
-		public static float time { get { return (float)now; } }
+		public static float time { get { return (float)(fixedStepTime >= 0 ? fixedStepTime : now); } }
 		public static float deltaTime { get { return (float)(frameSeconds * timeScale); } }
 		internal static void Advance() { now += frameSeconds * timeScale; }
-		internal static void Reset() { now = 0; timeScale = 1; }
+		internal static void Reset() { now = 0; timeScale = 1; fixedStepTime = -1; }
 	}
 
 	public static class Input
