@@ -71,6 +71,26 @@ public static partial class Scenes
 
 	static GameObject Effect(string name) { return Prefab(name, "Untagged", g => Add<MeshRenderer>(g)); }
 
+	// An SP or HP symbol: it appears in front of the miniCamera and is clicked there.
+	static GameObject BonusSymbol(string name, Action<GameObject> script)
+	{
+		return Prefab(name, "Untagged", g =>
+		{
+			g.transform.localPosition = new Vector3(0, 0, 10);
+			Add<MeshRenderer>(g);
+			Add<BoxCollider>(g);
+			script(g);
+		});
+	}
+
+	static GameObject PointBonusPlan()
+	{
+		GameObject plan = Make("pointBonusPlan");
+		plan.transform.localPosition = new Vector3(1, 4, 12);
+		Add<MeshRenderer>(plan).enabled = false;
+		return plan;
+	}
+
 	static void Blackboard()
 	{
 		GameObject red = Effect("clickEffectRed"), green = Effect("clickEffectGreen"), blue = Effect("clickEffectBlue");
@@ -82,26 +102,11 @@ public static partial class Scenes
 			FormulaChar f = Add<FormulaChar>(g);
 			f.clickEffectRed = red; f.clickEffectGreen = green; f.clickEffectBlue = blue;
 		});
-		GameObject sp = Prefab("formulaSPBonus", "Untagged", g =>
-		{
-			g.transform.localPosition = new Vector3(0, 0, 10);
-			Add<MeshRenderer>(g);
-			Add<BoxCollider>(g);
-			Add<FormulaBonusSP>(g).clickEffectBlue = blue;
-		});
-		GameObject hp = Prefab("formulaHPBonus", "Untagged", g =>
-		{
-			g.transform.localPosition = new Vector3(0, 0, 10);
-			Add<MeshRenderer>(g);
-			Add<BoxCollider>(g);
-			Add<FormulaBonusHP>(g).clickEffectGreen = green;
-		});
+		GameObject sp = BonusSymbol("formulaSPBonus", g => Add<FormulaBonusSP>(g).clickEffectBlue = blue);
+		GameObject hp = BonusSymbol("formulaHPBonus", g => Add<FormulaBonusHP>(g).clickEffectGreen = green);
 		GameObject clear = Prefab("equationClear", "Untagged", g => { Add<MeshRenderer>(g); Add<equationClear>(g); });
 
-		GameObject plan = Make("pointBonusPlan");
-		plan.transform.localPosition = new Vector3(1, 4, 12);
-		Add<MeshRenderer>(plan).enabled = false;
-		GameObject board = Make("blackboard");
+		GameObject plan = PointBonusPlan(), board = Make("blackboard");
 		board.transform.localPosition = new Vector3(1, 1.5f, 70);
 		LevelMngr m = Add<LevelMngr>(board);
 		m.formulaChar = symbol.GetComponent<FormulaChar>();

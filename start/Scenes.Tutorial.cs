@@ -58,25 +58,10 @@ public static partial class Scenes
 			tutFormula f = Add<tutFormula>(g);
 			f.clickEffectRed = red; f.clickEffectGreen = green; f.clickEffectBlue = blue;
 		});
-		GameObject sp = Prefab("formulaSPBonus", "Untagged", g =>
-		{
-			g.transform.localPosition = new Vector3(0, 0, 10);
-			Add<MeshRenderer>(g);
-			Add<BoxCollider>(g);
-			Add<tutSp>(g).clickEffectBlue = blue;
-		});
-		GameObject hp = Prefab("formulaHPBonus", "Untagged", g =>
-		{
-			g.transform.localPosition = new Vector3(0, 0, 10);
-			Add<MeshRenderer>(g);
-			Add<BoxCollider>(g);
-			Add<tutHp>(g).clickEffectGreen = green;
-		});
+		GameObject sp = BonusSymbol("formulaSPBonus", g => Add<tutSp>(g).clickEffectBlue = blue);
+		GameObject hp = BonusSymbol("formulaHPBonus", g => Add<tutHp>(g).clickEffectGreen = green);
 
-		GameObject plan = Make("pointBonusPlan");
-		plan.transform.localPosition = new Vector3(1, 4, 12);
-		Add<MeshRenderer>(plan).enabled = false;
-		GameObject board = Make("blackboard");
+		GameObject plan = PointBonusPlan(), board = Make("blackboard");
 		board.transform.localPosition = new Vector3(1, 1.5f, 70);
 		tutLvlMngr m = Add<tutLvlMngr>(board);
 		m.formulaChar = symbol.GetComponent<tutFormula>();
