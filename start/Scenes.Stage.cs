@@ -31,11 +31,7 @@ public static partial class Scenes
 		AddFormulaInfos(formulaManager);
 		Add<PointAddUp>(Make("pointAddUp"));
 		Blackboard();
-		GameObject miniCamera = Make("miniCamera");
-		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
-		Add<Camera>(miniCamera);
-		Add<miniCamera>(miniCamera);
-		Floor();
+		Room();
 		GameObject light = Make("BlockAllLight");
 		Light l = Add<Light>(light);
 		l.enabled = false; l.intensity = 0.5f;
@@ -55,8 +51,13 @@ public static partial class Scenes
 		Add<musiControl>(music);
 	}
 
-	static void Floor()
+	// The miniCamera that looks at the board, and the classroom's floor.
+	static void Room()
 	{
+		GameObject miniCamera = Make("miniCamera");
+		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
+		Add<Camera>(miniCamera);
+		Add<miniCamera>(miniCamera);
 		GameObject floor = Make("floor");
 		floor.transform.localPosition = new Vector3(1, -0.5f, -5);
 		Add<BoxCollider>(floor).size = new Vector3(30, 1, 30);

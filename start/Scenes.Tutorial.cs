@@ -11,11 +11,7 @@ public static partial class Scenes
 		Add<tutFormulaInfo>(Make("formulaManager"));
 		Add<PointAddUp>(Make("pointAddUp"));
 		TutorialBlackboard();
-		GameObject miniCamera = Make("miniCamera");
-		miniCamera.transform.localPosition = new Vector3(1, 1.5f, 0);
-		Add<Camera>(miniCamera);
-		Add<miniCamera>(miniCamera);
-		Floor();
+		Room();
 
 		GameObject tellBlink = Prefab("tellBlink", "Untagged", g => { });
 		Rigidbody[] items = { Item("item1"), Item("item2"), Item("item3") };
