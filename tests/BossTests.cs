@@ -5,26 +5,25 @@ using Xunit;
 public class BossTests
 {
 	static teacher Teacher { get { return StageTests.Teacher; } }
-	static Collider Head(string boss) { return GameObject.Find(boss).GetComponentInChildren<gotHeadShotMain>().collider; }
 
 	[Fact]
 	public void FatboyDodgesAboutHalfTheThrowsAimedAtHimAndTheOthersReachHim()
 	{
 		ClassroomTests.EnterClassroom(3, 7);
 		fatboy f = GameObject.Find("fatboy").GetComponent<fatboy>();
-		ClassroomTests.Aim(Head("fatboy").bounds.center);
+		ClassroomTests.Aim(ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center);
 		int dodged = 0, hit = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			float hp = f.hitPoints;
 			Play.Do("click 640 360", "wait 0.3");
-			bool hidden = Head("fatboy").bounds.center.y < 0;
+			bool hidden = ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center.y < 0;
 			Play.Do("wait 1.8");
 			if (hidden) { dodged++; Assert.Equal(hp, f.hitPoints); }
 			else { hit++; Assert.Equal(hp - 20, f.hitPoints); }
 		}
 		Assert.True(dodged > 0 && hit > 0);
-		Assert.True(Head("fatboy").bounds.center.y > 1);
+		Assert.True(ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center.y > 1);
 	}
 
 	[Fact]
@@ -53,7 +52,7 @@ public class BossTests
 	{
 		ClassroomTests.EnterClassroom(4, 8, "skill_DecadeStrafe");
 		girl g = GameObject.Find("girl").GetComponent<girl>();
-		ClassroomTests.Aim(Head("girl").bounds.center);
+		ClassroomTests.Aim(ClassroomTests.Head<gotHeadShotMain>("girl").bounds.center);
 		// Ten chalks: the fifth knocks her out, the rest meet her guard.
 		Play.Do("click 640 360", "wait 2");
 		Assert.Equal(0, g.hitPoints);

@@ -9,7 +9,8 @@ public class ClassroomTests
 	static teacher Teacher { get { return StageTests.Teacher; } }
 	internal static changeWeapon Weapons { get { return Teacher.GetComponentInChildren<changeWeapon>(); } }
 	static normalstudent Student(string name) { return GameObject.Find(name).GetComponent<normalstudent>(); }
-	static Vector3 Head(Component student) { return student.GetComponentInChildren<gotHeadShotA>().collider.bounds.center; }
+	// The head zone (the collider of its T script) of the student or boss.
+	internal static Collider Head<T>(string student) where T : Component { return GameObject.Find(student).GetComponentInChildren<T>().collider; }
 
 	internal static void WaitFor(Func<bool> done, float seconds)
 	{
@@ -61,7 +62,7 @@ public class ClassroomTests
 	{
 		EnterClassroom(1, 1);
 		normalstudent s = Student("normalAb");
-		Aim(Head(s));
+		Aim(Head<gotHeadShotA>("normalAb").bounds.center);
 		Play.Do("click 640 360", "wait 1.5");
 		Assert.Equal(20, s.hitPoints);
 		Assert.Equal("hitTexture", s.GetComponentInChildren<studentFace>().renderer.material.mainTexture.name);
@@ -128,7 +129,7 @@ public class ClassroomTests
 	{
 		EnterClassroom(1, 1);
 		normalstudent s = Student("normalAb");
-		Aim(Head(s));
+		Aim(Head<gotHeadShotA>("normalAb").bounds.center);
 		Play.Do("click 640 360", "wait 2.1", "click 640 360", "wait 3");
 		Assert.True(s.gettingHit);
 		Play.Do("click 640 360", "wait 1.5");

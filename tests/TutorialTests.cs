@@ -9,7 +9,6 @@ public class TutorialTests
 
 	static int Dialog { get { return ((Tutorial)UnityEngine.Object.FindObjectOfType(typeof(Tutorial))).dialog; } }
 	static tutFormulaInfo Formula { get { return GameObject.Find("formulaManager").GetComponent<tutFormulaInfo>(); } }
-	static Vector3 Head<T>(string student) where T : Component { return GameObject.Find(student).GetComponentInChildren<T>().collider.bounds.center; }
 
 	// From the title's new game into the tutorial through the menu.
 	static void EnterTutorial()
@@ -51,12 +50,12 @@ public class TutorialTests
 		Assert.Equal(17, Dialog);
 		// Once the sleeper lies on his desk, at his head.
 		Play.Do("wait 0.5");
-		ClassroomTests.Aim(Head<gotHeadShotA>("normalAa"));
+		ClassroomTests.Aim(ClassroomTests.Head<gotHeadShotA>("normalAa").bounds.center);
 		Play.Do(Click, "wait 2.5");
 		Assert.False(GameObject.Find("normalAa").GetComponent<tutNormalStu>().sleeping);
 		Play.Do(Click, "wait 0.2", Click, "wait 0.2");
 		Assert.Equal(20, Dialog);
-		ClassroomTests.Aim(Head<gotHeadShotMain>("fatboy"));
+		ClassroomTests.Aim(ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center);
 		for (int i = 0; i < 200 && !(UnityEngine.Object.FindObjectOfType(typeof(item)) is item it && it.transform.position.z > -2.3f); i++) Play.Do("wait 0.05");
 		Play.Do("rclick 640 360", "wait 0.5", Click, "wait 0.2", "key s", "wait 0.1", Click, "wait 0.2");
 		Assert.Equal(24, Dialog);
