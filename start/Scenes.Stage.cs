@@ -14,10 +14,10 @@ public static partial class Scenes
 	static readonly string[] Bosses = { "fatboy", "girl", "littleboy" };
 	static readonly Vector3 TeacherAt = new Vector3(1, 1.5f, -1);
 	// The seats (x) of the front row (z -5), then of the back row (z -8), and the boss's step: the
-	// lines of throw between the teacher and each of them pass clear of the others. fatboy's step
-	// lies where the teacher's aim band for his dodge points (fatboyAnimeHoldKey.cs: about 13° right
-	// of facing the class, 6° up), near enough that his dodge outlasts the throw.
-	static readonly float[] Seats = { -2, 1, 3, 5, -3, 0, 3 };
+	// lines of throw between the teacher and each of them pass clear of the others in every pose.
+	// fatboy's step lies where the teacher's aim band for his dodge points (fatboyAnimeHoldKey.cs:
+	// about 13° right of facing the class, 6° up), near enough that his dodge outlasts the throw.
+	static readonly float[] Seats = { -4, 1, 4, 5.5f, -4, 4, 2.5f };
 	static readonly Vector3 BossAt = new Vector3(0, 0.35f, -4.25f);
 
 	/// <summary>The stage (1-5) that scene N plays; 0 for any other scene.</summary>

@@ -76,7 +76,7 @@ public class ClassroomTests
 	public void S8_ItemsThatHitTakeTheTeachersHpToZeroAndTheGameIsLost()
 	{
 		StageTests.EnterStage(3, 7);
-		WaitFor(() => UnityEngine.Object.FindObjectOfType(typeof(item)) != null, 90);
+		GameObject.Find("normalB1a").BroadcastMessage("Throw");
 		Teacher.hitPoints = 10;
 		WaitFor(() => Application.loadedLevel == 3, 5);
 		Assert.Contains("gotHit", AudioSource.PlayedAtPoint);
