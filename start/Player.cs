@@ -1,4 +1,4 @@
-// The player's commands (see ENGINE.md): each sets the input of the frames it runs, and
+// The player's commands: each sets the input of the frames it runs, and
 // `screen` and `show` report what the game shows.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // The host's part: builds the scene asked for, then plays the player's commands, one a line,
-// from a file or standard input (see ENGINE.md).
+// from a file or standard input.
 using System;
 using System.IO;
 using UnityEngine;

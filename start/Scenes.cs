@@ -1,4 +1,4 @@
-// The scene table (ENGINE.md): each build index's objects, with the components and prefabs that
+// The scene table: each build index's objects, with the components and prefabs that
 // their scripts ask for. Art that a script leaves unset is a blank placeholder named after its
 // field.
 using System;

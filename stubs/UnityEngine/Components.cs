@@ -1,6 +1,6 @@
 // Stand-in for the game engine's assets and built-in components (audio, textures, materials,
 // renderers, lights, animation, particles, GUI textures and texts, cameras): each holds its state;
-// nothing is drawn or heard. Headless; see ENGINE.md.
+// nothing is drawn or heard. Headless.
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,6 +1,6 @@
 // Stand-in for the game engine's player loop: the objects of the loaded scene, the frame
 // (FixedUpdate, mouse, Start, Update, coroutines, OnGUI, destroys, level loads) on virtual time,
-// and the host's side of it (building scenes, prefabs, the log). Headless; see ENGINE.md.
+// and the host's side of it (building scenes, prefabs, the log). Headless.
 using System;
 using System.Collections;
 using System.Collections.Generic;

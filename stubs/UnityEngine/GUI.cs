@@ -1,6 +1,6 @@
 // Stand-in for the game engine's immediate-mode GUI: nothing is drawn; each element is recorded
 // with its screen rect and its text or texture name, and a button answers the left click that
-// went down inside it in this frame. Headless; see ENGINE.md.
+// went down inside it in this frame. Headless.
 using System.Collections.Generic;
 
 namespace UnityEngine

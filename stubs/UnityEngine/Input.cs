@@ -1,5 +1,5 @@
 // Stand-in for the game engine's Time, Input, Screen, Application and Debug: virtual time and
-// the input that the start sets for the current frame. Headless; see ENGINE.md.
+// the input that the start sets for the current frame. Headless.
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 // Stand-in for the game engine's Instantiate and serialization: copies an object tree, its
-// components and their serializable fields, as ENGINE.md describes.
+// components and their serializable fields.
 using System;
 using System.Collections.Generic;
 using System.Linq;

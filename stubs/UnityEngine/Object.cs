@@ -1,5 +1,5 @@
 // Stand-in for the game engine's object model: Object, GameObject, Component, Behaviour,
-// MonoBehaviour and the attributes the scripts carry. Headless; see ENGINE.md.
+// MonoBehaviour and the attributes the scripts carry. Headless.
 using System;
 using System.Collections;
 using System.Collections.Generic;
