@@ -116,7 +116,7 @@ public class stageClear : MonoBehaviour
 			}
 			
 			if (scoresCountFinish){
-				if(tempCounter3 < dignityBONUS){
+				if(tempCounter3 < (long)dignityBONUS){
 					tempCounter3 = tempCounter3 + 10;
 					if((tempCounter3%30) == 0)
 						audio.PlayOneShot(counterSound);	

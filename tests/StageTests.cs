@@ -219,23 +219,38 @@ public class StageTests
 		}
 	}
 
-	[Theory]
-	[InlineData(0, 1575)]
-	[InlineData(1, 3150)]
-	public void TheStageClearBonusQuartersForTheTutorialAndHalvesOtherwise(int stage, int total)
+	// The stage clear, after a stage of that number sent these results.
+	static stageClear ClearWith(int stage, float dignity, float maxDignity)
 	{
 		EnterStage(1, 1);
 		PointAddUp results = GameObject.Find("pointAddUp").GetComponent<PointAddUp>();
 		results.sendCombo(50);
 		results.sendPoints(2000);
-		results.sendDig(250);
-		results.sendMaxDig(500);
+		results.sendDig(dignity);
+		results.sendMaxDig(maxDignity);
 		results.sendTime(10.6f);
 		Play.Status.ChangeStgSelected(stage);
 		Application.LoadLevel(4);
 		Play.Do("wait 0.1");
+		return GameObject.Find("stageClear").GetComponent<stageClear>();
+	}
+
+	[Theory]
+	[InlineData(0, 1575)]
+	[InlineData(1, 3150)]
+	public void TheStageClearBonusQuartersForTheTutorialAndHalvesOtherwise(int stage, int total)
+	{
 		// (combo % of the points + dignity bonus + 30 a second) / 4 or 2: (1000 + 5000 + 300) / …
-		Assert.Equal(total, GameObject.Find("stageClear").GetComponent<stageClear>().totalScore);
+		Assert.Equal(total, ClearWith(stage, 250, 500).totalScore);
 		Assert.Equal(500000 + total, Play.Status.points);
+	}
+
+	[Fact]
+	public void AFractionalDignityBonusStillEndsItsCountAndTheTimeBonusFollows()
+	{
+		stageClear clear = ClearWith(1, 100, 300);
+		Play.Do("wait 1", "key space", "wait 0.1");
+		Assert.True(clear.dignityCountFinish && clear.timeCountFinish);
+		Assert.Equal(300, clear.tempCounter5);
 	}
 }
