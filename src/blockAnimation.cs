@@ -32,6 +32,11 @@ public class blockAnimation : MonoBehaviour {
 			// Restores the weapon that was active before right-click switched to index 2, which
 			// selectedWeapon never records.
 			SendMessageUpwards("SelectWeapon", weaponNo.selectedWeapon);
+		} else {
+			// Still reloading: no block, so the next frame restores the weapon the right click
+			// switched away from.
+			yield return null;
+			SendMessageUpwards("SelectWeapon", weaponNo.selectedWeapon);
 		}
 	}
 }

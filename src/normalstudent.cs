@@ -67,7 +67,6 @@ public class normalstudent : MonoBehaviour
 	/// then restarts Idle.
 	/// </summary>
 	public IEnumerator SendStun(float stun) {
-		isStun=true;
 		StartCoroutine("Idle");
 		StartCoroutine("Attack");
 		StartCoroutine("PlayGame");
@@ -78,6 +77,7 @@ public class normalstudent : MonoBehaviour
 		StopCoroutine("GetSleep");
 		StartCoroutine("callAttack");
 		StopCoroutine("callAttack");
+		isStun=true;
 		gaming=false;
 		sleeping=false;
 		stuPlaying=false;
@@ -217,7 +217,7 @@ public class normalstudent : MonoBehaviour
 		if (target == null && GameObject.FindWithTag("Player"))
 			target = GameObject.FindWithTag("Player").transform;
 		animation.Play ("idle");
-		StartCoroutine(Idle());
+		StartCoroutine("Idle");
 	}
 	
 	/// <summary>

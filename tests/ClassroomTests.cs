@@ -55,6 +55,10 @@ public class ClassroomTests
 		Play.Do("wait 0.3");
 		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(blockAnimation)));
 		Assert.Equal(4, Weapons.selectedWeapon);
+		// A right click while the hand still reloads blocks nothing and gives the weapon back.
+		Play.Do("rclick 640 360", "wait 0.1");
+		Assert.Equal(0f, ((BoxCollider)hand.collider).center.y);
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(blockAnimation)));
 	}
 
 	[Fact]
@@ -122,6 +126,19 @@ public class ClassroomTests
 		Play.Do("rclick 640 360", "wait 0.5");
 		Assert.True(((blockAnimation)Weapons.gameObject.GetComponentsInChildren(typeof(blockAnimation), true)[0]).successBlock);
 		Assert.DoesNotContain("gotHit", AudioSource.PlayedAtPoint);
+	}
+
+	[Fact]
+	public void AStudentKnockedOutInItsFirstIdleStaysDownUntilItComesBack()
+	{
+		EnterClassroom(1, 1);
+		normalstudent s = Student("normalAb");
+		s.hitPoints = 20;
+		Aim(Head<gotHeadShotA>("normalAb").bounds.center);
+		Play.Do("click 640 360");
+		WaitFor(() => s.gettingHit, 1.5f);
+		Play.Do("wait 3.8");
+		Assert.True(s.gettingHit && !s.gaming && !s.sleeping);
 	}
 
 	[Fact]
