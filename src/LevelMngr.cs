@@ -209,6 +209,10 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 						odds = UnityEngine.Random.Range(startFormulaNum, formulaRequired + startFormulaNum);
 					}
 					formulaNumber = odds;
+					// Nothing of the new formula is filled yet, so its total is one a slot; a first
+					// click that fills nothing leaves it there and breaks the combo.
+					this.SetUpGUIFormula(formulaNumber);
+					preTotal = completedFormulaArray.length;
 					UnityEngine.Debug.Log("formula decided!");
 					UnityEngine.Debug.Log(formulaNumber + "/" + currStage);
 				}

@@ -61,6 +61,8 @@ public class LevelMngr1 : MonoBehaviour
 		// scene 4 is loaded.
 		if (formulaCompleted >= formulaRequired)
 		{
+			if (combo > maxCombo)
+				maxCombo = combo;
 			((PointAddUp) pointAddUpLink.GetComponent(typeof(PointAddUp))).SendMessage("sendCombo", maxCombo);
 			((PointAddUp) pointAddUpLink.GetComponent(typeof(PointAddUp))).SendMessage("sendPoints", points);
 			UnityEngine.Application.LoadLevel(4);
@@ -88,6 +90,9 @@ public class LevelMngr1 : MonoBehaviour
 					odds = UnityEngine.Random.Range(1, totalFormula + 1);
 				}
 				formulaNumber = odds;
+				// Nothing of the new formula is filled yet, so its total is one a slot.
+				SetUpGUIFormula(formulaNumber);
+				preTotal = completedFormulaArray.length;
 	            Debug.Log("formula decided!");   
 	        }
 	        
