@@ -100,7 +100,7 @@ public class FormulaChar : MonoBehaviour {
 						popEnlarged = true;
 						transform.localScale = transform.localScale - new Vector3(0.01f, 0.01f, 0.01f);
 						popEffectCount --;
-						if (popEffectCount < 0)
+						if (popEffectCount == 0)
 							popEffect = false;
 					}
 				}

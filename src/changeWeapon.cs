@@ -51,11 +51,11 @@ public class changeWeapon : MonoBehaviour {
 	        SelectWeapon(weaponList[1]);
 	    }
 
-	    if (Input.GetKeyDown(KeyCode.D) && weaponList[2] != -1 && selectedWeapon != weaponList[2]) {
+	    if (Input.GetKeyDown(KeyCode.D) && weaponList[2] != -1 && selectedWeapon != weaponList[2] && !noSwitch) {
 	        AudioSource.PlayClipAtPoint(changeWeopon, transform.position);
 	        SelectWeapon(weaponList[2]);
 	    }
-	    if (Input.GetKeyDown(KeyCode.F) && weaponList[3] != -1 && selectedWeapon != weaponList[3]) {
+	    if (Input.GetKeyDown(KeyCode.F) && weaponList[3] != -1 && selectedWeapon != weaponList[3] && !noSwitch) {
 	        AudioSource.PlayClipAtPoint(changeWeopon, transform.position);
 	        SelectWeapon(weaponList[3]);
 	    }

@@ -33,9 +33,7 @@ public class musiControl : MonoBehaviour
 			}
 		}else{
 			if(lvlMngr.bonusEvent){
-				// While the angry flag is still set, bonus music cannot start until normal music
-				// has played.
-				if(!booleanBon && !booleanStu){
+				if(!booleanBon){
 				booleanNor = false;
 				booleanBon = true;
 				booleanStu = false;
