@@ -195,9 +195,9 @@ public void Start () {
 	CheckInstantiate();		
 	guiStatus = "Main";
 	
-	// Looked up by object name, while CheckInstantiate searches by tag. Until an object named
-	// "Status" exists, OnGUI draws nothing.
-	gameStatus = GameObject.Find("Status");
+	// Looked up by tag, as CheckInstantiate searches, so the scene's own object and a spawned
+	// copy ("Status(Clone)") are both found. Until one exists, OnGUI draws nothing.
+	gameStatus = GameObject.FindWithTag("Status");
 }
 
 /// <summary>
