@@ -211,6 +211,8 @@ public partial class TestMenu : MonoBehaviour {
 								streamWriter = fileinfo.CreateText();
 							}
 
+							// A load sizes saveData to its file, so it is made 31 long again.
+							saveData = new string[31];
 							// Fill slots 0-27 with random blank keys first. Any slot not
 							// overwritten below, such as unused inventory slots, stays a blank
 							// key, which load accepts as empty.
