@@ -412,6 +412,8 @@ public class titleScreenScript : MonoBehaviour {
 
 				Debug.Log("File loaded.");
 
+				// The buttons stay blocked through the loading wait, so no second status or load starts.
+				enableClick = false;
 				StartCoroutine(loadLevel(2));
 			}	//try unsuccessful and file not found
 			catch (Exception) {
