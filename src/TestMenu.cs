@@ -347,10 +347,10 @@ public partial class TestMenu : MonoBehaviour
 		// The menu always opens on the "Main" tab, whatever guiStatus was set to in the Inspector.
 		guiStatus = "Main";
 
-		// Depends on an object named exactly "Status(Clone)" existing when Start runs; if none is
-		// found, gameStatus stays null and the GetComponent calls here and in Update throw every
-		// frame.
+		// Depends on an object named exactly "Status(Clone)" existing when Start runs. In edit mode
+		// none exists, so gameStatus stays null, and Start and Update read no flags.
 		gameStatus = GameObject.Find("Status(Clone)");
+		if(!gameStatus) return;
 		mainFirstStart = gameStatus.GetComponent<StatusScript>().MainfirsStart;
 		shopFirstStart = gameStatus.GetComponent<StatusScript>().ShopfirsStart;
 		statusFirstStart = gameStatus.GetComponent<StatusScript>().StatusfirsStart;
@@ -364,6 +364,7 @@ public partial class TestMenu : MonoBehaviour
 	
 	public void Update()
 	{
+		if(!gameStatus) return;
 		// The four first-start flags are copied from StatusScript every frame, so whatever
 		// StatusScript holds wins over any change made to these public fields on this component.
 		mainFirstStart = gameStatus.GetComponent<StatusScript>().MainfirsStart;
