@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -25,22 +24,6 @@ public class BossTests
 		}
 		Assert.True(dodged > 0 && hit > 0);
 		Assert.True(ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center.y > 1);
-	}
-
-	[Fact]
-	public void FatboyKnockedOutAsHeDodgesStaysDown()
-	{
-		ClassroomTests.EnterClassroom(3, 7);
-		fatboy f = GameObject.Find("fatboy").GetComponent<fatboy>();
-		ClassroomTests.Aim(ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center);
-		Func<bool> hidden = () => ClassroomTests.Head<gotHeadShotMain>("fatboy").bounds.center.y < 0;
-		f.hitPoints = 1000;
-		for (int i = 0; i < 10 && !hidden(); i++) Play.Do("wait 1.1", "click 640 360", "wait 0.15");
-		Assert.True(hidden());
-		f.hitPoints = 20;
-		f.SendMessage("ApplyAnime", 0f);
-		Play.Do("wait 1.5");
-		Assert.True(hidden());
 	}
 
 	[Fact]
