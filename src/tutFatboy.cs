@@ -50,14 +50,14 @@ public class tutFatboy : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Idle and Attack are stopped so the cough animation is not overridden, and no throw runs
-	/// while isStun is true for stun seconds.
+	/// Idle and an Attack started by name are stopped so the cough animation is not overridden;
+	/// isStun is true for stun seconds. Attack is only stopped: starting it here would clear
+	/// attackOnce for good.
 	/// </summary>
 	public virtual IEnumerator SendStun(float stun)
 	{
 		isStun = true;
 		StartCoroutine("Idle");
-		StartCoroutine("Attack");
 		StopCoroutine("Idle");
 		StopCoroutine("Attack");
 		animation.Play("cough");
@@ -76,7 +76,6 @@ public class tutFatboy : MonoBehaviour
 	public virtual IEnumerator ApplyAnime(float anime)
 	{
 		StartCoroutine("Idle");
-		StartCoroutine("Attack");
 		StopCoroutine("Idle");
 		StopCoroutine("Attack");
 		// damage defaults to 20 and can be changed by SendDamage, so the starting 100 points take

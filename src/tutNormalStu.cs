@@ -50,8 +50,9 @@ public class tutNormalStu : MonoBehaviour {
 	
 
 	/// <summary>
-	/// The listed coroutines are started and then stopped right away by name, so any instance
-	/// already running under those names is ended too; afterwards only Idle is run again.
+	/// The listed coroutines are stopped by name, so any instance already running under those
+	/// names is ended; all but GetSleep are first started, as starting GetSleep would use up
+	/// sleepOnce. Afterwards only Idle is run again.
 	/// </summary>
 	public IEnumerator SendStun (float stun) { // Receive value "stun" from tutStuMode.cs
 		// Set status
@@ -61,7 +62,6 @@ public class tutNormalStu : MonoBehaviour {
 		StartCoroutine("Idle");
 		StartCoroutine("Attack");
 		StartCoroutine("PlayGame");
-		StartCoroutine("GetSleep");
 
 		// Stop coroutines
 		StopCoroutine("Idle");
@@ -119,11 +119,10 @@ public class tutNormalStu : MonoBehaviour {
 		gamingSignal = gaming; 
 		sleepingSignal = sleeping; 
 
-		// Restart coroutines
+		// Restart coroutines; PlayGame and GetSleep are only stopped, as starting them would set
+		// gaming, sleeping and stuPlaying for the hit and use up sleepOnce
 		StartCoroutine("Idle");
 		StartCoroutine("Attack");
-		StartCoroutine("PlayGame");
-		StartCoroutine("GetSleep");
 
 		// Stop coroutines
 		StopCoroutine("Idle");

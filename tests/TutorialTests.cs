@@ -96,4 +96,28 @@ public class TutorialTests
 		Assert.True(Play.Status.tutCompleted);
 		Assert.False(Play.Status.isTut);
 	}
+
+	[Fact]
+	public void AStunOrHitLeavesFatboyThrowingAndTheSleeperAbleToSleep()
+	{
+		EnterTutorial();
+		tutFatboy fat = GameObject.Find("fatboy").GetComponent<tutFatboy>();
+		tutNormalStu stu = GameObject.Find("normalAa").GetComponent<tutNormalStu>();
+		foreach (string message in new[] { "SendStun", "ApplyAnime" })
+		{
+			fat.SendMessage(message, 1f);
+			stu.SendMessage(message, 1f);
+			Assert.False(stu.sleeping || stu.gaming || stu.stuPlaying);
+			// Started as step 20 starts it, the throw comes.
+			Play.Do("wait 1.2");
+			fat.StartCoroutine(fat.Attack());
+			Play.Do("wait 0.5");
+			Assert.True(fat.stuAttacking);
+			Play.Do("wait 3.5");
+		}
+		// Started as step 11 starts it, the sleep comes.
+		stu.StartCoroutine(stu.GetSleep());
+		Assert.True(stu.sleeping);
+	}
+
 }
