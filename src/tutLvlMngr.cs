@@ -339,15 +339,17 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 				((tutFormulaInfo)(formulaLink.GetComponent(typeof(tutFormulaInfo)))).SendMessage("tutFormulaComparison", charVar);
 				if (charVar != "formula_HP" && charVar != "formula_SP") CheckCombo (formulaNumber);
 
-				if (((tutFormulaInfo)(formulaLink.GetComponent(typeof(tutFormulaInfo)))).total == 0) {
+				// total stays 0 once the formula is done, so only the required number of
+				// completions is counted; later clicks would index past clearedFormulaNum.
+				if (((tutFormulaInfo)(formulaLink.GetComponent(typeof(tutFormulaInfo)))).total == 0 && formulaCompleted < formulaRequired) {
 					// The first cleared formula goes into the last slot, the second into slot 0,
 					// the third into slot 1.
 					clearedFormulaNum[NormalizeIndex(formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 
 					formulaCompleted = (formulaCompleted + 1);
-					// Setting formulaNumber to 0 makes the next Update pick formula 4 again, so
-					// the tutorial keeps repeating the same formula.
+					// Setting formulaNumber to 0 makes the next Update pick formula 4 again; it
+					// stays completed.
 					formulaNumber = 0;
 				}
 				break;

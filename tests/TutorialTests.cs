@@ -120,4 +120,17 @@ public class TutorialTests
 		Assert.True(stu.sleeping);
 	}
 
+	[Fact]
+	public void ClicksAfterTheFormulaIsDoneCountNoFurtherCompletion()
+	{
+		EnterTutorial();
+		tutLvlMngr board = GameObject.Find("blackboard").GetComponent<tutLvlMngr>();
+		foreach (string symbol in "One Pls One Eql Two One One One One One".Split(' '))
+		{
+			board.SendMessage("OnClickCharVar", "formula_" + symbol);
+			Play.Do("wait 0.05");
+		}
+		Assert.Equal(1, board.formulaCompleted);
+		Assert.DoesNotContain(Engine.Log, line => line.StartsWith("IndexOutOfRangeException"));
+	}
 }
