@@ -38,9 +38,9 @@ public class tutMusic : MonoBehaviour {
 			}
 		}
 		else if (lvlMngr.bonusEvent == true) {
-			// While the attack music is still flagged the bonus clip does not cut in, but the
-			// else-if already keeps this branch out whenever the enemy is angry.
-			if (booleanBon == false && booleanStu == false) {
+			// The else-if keeps this branch out whenever the enemy is angry, so the bonus clip
+			// also takes over from the attack music once the anger ends.
+			if (booleanBon == false) {
 				booleanNor = false; 
 				booleanBon = true; 
 				booleanStu = false; 

@@ -193,10 +193,10 @@ public class tutTeacher : MonoBehaviour
 				}
 			}
 			
-			// Each pass overwrites anyAngry, so only the last element of stuAnger decides its
-			// value.
+			// anyAngry is true when any element of stuAnger is angry.
+			anyAngry = false;
 			foreach(var ka in stuAnger) {
-				anyAngry = ka.isAngry;
+				anyAngry = anyAngry || ka.isAngry;
 			}
 			
 			
