@@ -478,14 +478,14 @@ public void OnGUI () {
 					
 					// DrawSlotButton sets tempGUIStyle, and it must run before every GUI call that
 					// uses tempGUIStyle.
-					DrawSlotButton( (string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(0) );
+					DrawSlotButton( gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(0) );
 					GUI.Label(new Rect(50,150,300,50),GUIContent.none,tempGUIStyle);
 									
 				
 					// "none" marks an empty slot. An empty slot 1 only changes its look with
 					// isSlot and cannot be chosen, while empty slots 2 and 3 can.
-					if((string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(1) != "none"){
-						DrawSlotButton( (string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(1) );
+					if(gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(1) != "none"){
+						DrawSlotButton( gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(1) );
 						if(GUI.Button(new Rect(50,202,300,50),GUIContent.none,tempGUIStyle)){
 							audio.PlayOneShot(slot);
 							selectedSkillSlot=1;
@@ -500,8 +500,8 @@ public void OnGUI () {
 					}
 					
 					
-					if((string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(2) != "none"){
-						DrawSlotButton( (string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(2) );
+					if(gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(2) != "none"){
+						DrawSlotButton( gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(2) );
 						if(GUI.Button(new Rect(50,254,300,50),GUIContent.none,tempGUIStyle)){
 							audio.PlayOneShot(slot);
 							selectedSkillSlot=2;
@@ -512,8 +512,8 @@ public void OnGUI () {
 							selectedSkillSlot=2;
 						}
 					}
-					if((string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(3) != "none"){
-						DrawSlotButton( (string)gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(3) );
+					if(gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(3) != "none"){
+						DrawSlotButton( gameStatus.GetComponent<StatusScript>().ReturnSkillIndexItems(3) );
 						if(GUI.Button(new Rect(50,306,300,50),GUIContent.none,tempGUIStyle)){
 							audio.PlayOneShot(slot);
 							selectedSkillSlot=3;
@@ -571,14 +571,14 @@ public void OnGUI () {
 					// At most five inventory entries (indices 0 to 4) are listed. inventoryNum
 					// counts down the entries that are left, so a short inventory stops early and
 					// never reads past its end.
-					inventoryNum = (int)(gameStatus.GetComponent<StatusScript>().ReturnInventoryLength());
+					inventoryNum = gameStatus.GetComponent<StatusScript>().ReturnInventoryLength();
 				
 					if(inventoryNum !=0){
-						tempTitle = (string)gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(0);
+						tempTitle = gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(0);
 					
 							// Skills that are already in a slot are hidden, but each row keeps its
 							// fixed y position, so gaps can appear.
-							if(!ArrayContains(tempTitle, (Array)gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
+							if(!ArrayContains(tempTitle, gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
 								
 								// DrawStatusButton sets tempTexture. An unknown name keeps the
 								// previous texture.
@@ -613,9 +613,9 @@ public void OnGUI () {
 					}
 					
 					if(inventoryNum !=0){
-						tempTitle = (string)gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(1);
+						tempTitle = gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(1);
 					
-						if(!ArrayContains(tempTitle, (Array)gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
+						if(!ArrayContains(tempTitle, gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
 						
 							DrawStatusButton(tempTitle);
 							
@@ -631,9 +631,9 @@ public void OnGUI () {
 					}
 					
 					if(inventoryNum !=0){
-						tempTitle = (string)gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(2);
+						tempTitle = gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(2);
 					
-						if(!ArrayContains(tempTitle, (Array)gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
+						if(!ArrayContains(tempTitle, gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
 							
 							DrawStatusButton(tempTitle);
 							
@@ -649,9 +649,9 @@ public void OnGUI () {
 					}
 					
 					if(inventoryNum !=0){
-						tempTitle = (string)gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(3);
+						tempTitle = gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(3);
 					
-						if(!ArrayContains(tempTitle, (Array)gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
+						if(!ArrayContains(tempTitle, gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
 							
 							DrawStatusButton(tempTitle);
 							
@@ -667,9 +667,9 @@ public void OnGUI () {
 					}
 					
 					if(inventoryNum !=0){
-						tempTitle = (string)gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(4);
+						tempTitle = gameStatus.GetComponent<StatusScript>().ReturnInventoryItems(4);
 					
-						if(!ArrayContains(tempTitle, (Array)gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
+						if(!ArrayContains(tempTitle, gameStatus.GetComponent<StatusScript>().ReturnSkillIndex() )){
 							
 							DrawStatusButton(tempTitle);
 							
