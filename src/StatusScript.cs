@@ -129,7 +129,7 @@ public void Update ()
 
 }
 
-public bool ReturnSkillIsSoldValue(int i) { return (bool)skillIsSold[i];}
+public bool ReturnSkillIsSoldValue(int i) { return skillIsSold[i];}
 public void ChangeSkillIsSoldValue(int i, bool b) { skillIsSold[i] = b; }
 
 public void AddInventory(string skillName) { inventory.Push(skillName); }
