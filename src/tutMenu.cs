@@ -206,9 +206,7 @@ public void Start () {
 /// </summary>
 public void CheckInstantiate () {
 	
-	GameObject[] objects;
-	objects = GameObject.FindGameObjectsWithTag("Status");
-	if (objects.Length == 0)
+	if (GameObject.FindGameObjectsWithTag("Status").Length == 0)
 		Instantiate(status);
 }
 
