@@ -18,13 +18,12 @@ public class item : MonoBehaviour
 
 	// Called from the contact point sweep that is done during the physics update
 	public void  OnCollisionEnter ( Collision collision  ){
-		item self = this;
 		// Only the first contact is used to place and orient the explosion.
 		ContactPoint contact = collision.contacts[0];
 		
 		Quaternion rotaion = Quaternion.FromToRotation (Vector3.up, contact.normal);
 		Instantiate (explosion, contact.point, rotaion);
-		self.Kill();
+		Kill();
 	}
 
 	public void  Kill (){
