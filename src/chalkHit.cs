@@ -8,9 +8,8 @@ public class chalkHit : MonoBehaviour
 	public float Timeout = 0.2F;
 
 	public IEnumerator  Start() {
-		Vector3 pos = transform.position;
 		// The near-zero radius only catches colliders that contain the spawn point itself.
-		Collider[] c = Physics.OverlapSphere(pos, 0.001F);
+		Collider[] c = Physics.OverlapSphere(transform.position, 0.001F);
 		foreach(Collider cc in c){
 			cc.SendMessageUpwards("SendAnime", damage, SendMessageOptions.DontRequireReceiver);	
 		}

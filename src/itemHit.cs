@@ -9,9 +9,8 @@ public class itemHit : MonoBehaviour
 
 	public IEnumerator  Start (){
 		
-		Vector3 pos = transform.position;
 		// A zero radius still returns colliders overlapping the exact spawn point.
-		Collider[] c = Physics.OverlapSphere(pos, 0F);
+		Collider[] c = Physics.OverlapSphere(transform.position, 0F);
 		foreach(Collider cc in c){
 			cc.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 			// Every collider hit is also told the hand block succeeded, whether or not it took
