@@ -9,9 +9,9 @@ public class chalkHit : MonoBehaviour
 
 	public IEnumerator  Start() {
 		// The near-zero radius only catches colliders that contain the spawn point itself.
-		Collider[] c = Physics.OverlapSphere(transform.position, 0.001F);
-		foreach(Collider cc in c){
-			cc.SendMessageUpwards("SendAnime", damage, SendMessageOptions.DontRequireReceiver);	
+		Collider[] colliders = Physics.OverlapSphere(transform.position, 0.001F);
+		foreach(Collider hit in colliders){
+			hit.SendMessageUpwards("SendAnime", damage, SendMessageOptions.DontRequireReceiver);	
 		}
 		// Only play run the particle emitter for a short burst if we have it
 		if (particleEmitter)	{

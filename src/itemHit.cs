@@ -10,12 +10,12 @@ public class itemHit : MonoBehaviour
 	public IEnumerator  Start (){
 		
 		// A zero radius still returns colliders overlapping the exact spawn point.
-		Collider[] c = Physics.OverlapSphere(transform.position, 0F);
-		foreach(Collider cc in c){
-			cc.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+		Collider[] colliders = Physics.OverlapSphere(transform.position, 0F);
+		foreach(Collider hit in colliders){
+			hit.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 			// Every collider hit is also told the hand block succeeded, whether or not it took
 			// damage.
-			cc.SendMessage("handBlockSuccess", true, SendMessageOptions.DontRequireReceiver);
+			hit.SendMessage("handBlockSuccess", true, SendMessageOptions.DontRequireReceiver);
 			
 		}
 
