@@ -10,7 +10,7 @@ public class snakeItem : MonoBehaviour {
 	/// This is the length of a half-swing in seconds. The sign of the push flips at odd multiples:
 	/// 0.1, 0.3, 0.5 and so on.
 	/// </summary>
-	private float startForce = 0.1f;
+	private float halfSwing = 0.1f;
 	
 	public void Start() {
 		startTime = Time.time;
@@ -21,37 +21,37 @@ public class snakeItem : MonoBehaviour {
 		// The first push lasts 0.1 s and each later one 0.2 s, so the item weaves around its line
 		// of flight. Pushes end after 3.1 s, while the default timeOut of 3.0 s removes the item
 		// first.
-		if (Time.time - startTime <= startForce) {
+		if (Time.time - startTime <= halfSwing) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*3) {
+		} else if (Time.time - startTime <= halfSwing*3) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*5) {
+		} else if (Time.time - startTime <= halfSwing*5) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*7) {
+		} else if (Time.time - startTime <= halfSwing*7) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*9) {
+		} else if (Time.time - startTime <= halfSwing*9) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*11) {
+		} else if (Time.time - startTime <= halfSwing*11) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*13) {
+		} else if (Time.time - startTime <= halfSwing*13) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*15) { 
+		} else if (Time.time - startTime <= halfSwing*15) { 
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*17) {
+		} else if (Time.time - startTime <= halfSwing*17) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*19) {
+		} else if (Time.time - startTime <= halfSwing*19) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*21) {
+		} else if (Time.time - startTime <= halfSwing*21) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*23) {
+		} else if (Time.time - startTime <= halfSwing*23) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*25) {
+		} else if (Time.time - startTime <= halfSwing*25) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*27) {
+		} else if (Time.time - startTime <= halfSwing*27) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
-		} else if (Time.time - startTime <= startForce*29) {
+		} else if (Time.time - startTime <= halfSwing*29) {
 			rigidbody.AddForce(20f, 8f*-1, 0f);
-		} else if (Time.time - startTime <= startForce*31) {
+		} else if (Time.time - startTime <= halfSwing*31) {
 			rigidbody.AddForce(20f*-1, 8f, 0f);
 		}
 	}
