@@ -9,11 +9,11 @@ using UnityEngine;
 	
 	public void mo () {
 	    // Three equal bands: 2 to 3 picks projectile1, 1 to 2 projectile2, below 1 projectile3.
-	    float tt = Random.Range(0.0f ,3.0f);
+	    float randomVal = Random.Range(0.0f ,3.0f);
 		Rigidbody instantiatedProjectile;
-		if (tt >= 2) {
+		if (randomVal >= 2) {
 		   instantiatedProjectile = (Rigidbody)Instantiate(projectile1, transform.position, transform.rotation);
-		} else if (tt >= 1) {
+		} else if (randomVal >= 1) {
 		   instantiatedProjectile = (Rigidbody)Instantiate(projectile2, transform.position, transform.rotation);
 		} else {
 		    instantiatedProjectile = (Rigidbody)Instantiate(projectile3, transform.position, transform.rotation);
