@@ -80,7 +80,6 @@ public class fatboy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		fatboy fatboy = this;
 		if (this.die)
 		{
 			this.angry = false;
@@ -94,7 +93,7 @@ public class fatboy : MonoBehaviour
 		// -0.18 and -0.07), and Fire1 was pressed this frame.
 		if ((RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(this.teacherLink.GetComponentInChildren(typeof(changeWeapon)), "selectedWeapon"), 1) || RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(this.teacherLink.GetComponentInChildren(typeof(changeWeapon)), "selectedWeapon"), 3) || RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(this.teacherLink.GetComponentInChildren(typeof(changeWeapon)), "selectedWeapon"), 4) || RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(this.teacherLink.GetComponentInChildren(typeof(changeWeapon)), "selectedWeapon"), 5) || RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(this.teacherLink.GetComponentInChildren(typeof(changeWeapon)), "selectedWeapon"), 6)) && (!this.isStun && !this.isAttacking && !this.isBlocking && !this.dying && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(this.blackboard.GetComponent("LevelMngr"), "controlSpeed"), 0) && this.teacherLink.transform.localRotation.x > 0.002f && this.teacherLink.transform.localRotation.x < 0.0155f && this.teacherLink.transform.localRotation.y > 0.9815f && this.teacherLink.transform.localRotation.y < 0.997f && this.teacherLink.transform.localRotation.z > 0.02f && this.teacherLink.transform.localRotation.z < 0.11f && this.teacherLink.transform.localRotation.w > 0.18f * -1 && this.teacherLink.transform.localRotation.w < 0.07f * -1 && Input.GetButtonDown("Fire1")))
 		{
-			fatboy.StartCoroutine("blockAttack");
+			this.StartCoroutine("blockAttack");
 		}
 	}
 
