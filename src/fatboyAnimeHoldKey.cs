@@ -386,9 +386,9 @@ public class fatboyThrow2 : MonoBehaviour
 		}
 		// Speed is applied along this transform's forward axis, so the projectile leaves in the
 		// direction the thrower faces.
-		rigidbody.velocity = base.transform.TransformDirection(new Vector3((float)0, (float)0, this.initialSpeed));
+		rigidbody.velocity = base.transform.TransformDirection(new Vector3(0, 0, this.initialSpeed));
 		// Stops the new projectile from colliding with the thrower's own root collider at spawn.
-		UnityEngine.Physics.IgnoreCollision((Collider)RuntimeServices.Coerce(((Component)rigidbody).collider, typeof(Collider)), (Collider)RuntimeServices.Coerce(((Component)base.transform.root).collider, typeof(Collider)));
+		UnityEngine.Physics.IgnoreCollision(rigidbody.collider, base.transform.root.collider);
 	}
 
 	public virtual void Main()
