@@ -368,15 +368,15 @@ public class fatboyThrow2 : MonoBehaviour
 
 	public virtual void DoubleThrow()
 	{
-		// single is in [0, 3): values of 2 or more pick projectile1, 1 to 2 projectile2, and below
+		// roll is in [0, 3): values of 2 or more pick projectile1, 1 to 2 projectile2, and below
 		// 1 projectile3, about a third each.
-		float single = UnityEngine.Random.Range(0f, 3f);
+		float roll = UnityEngine.Random.Range(0f, 3f);
 		Rigidbody rigidbody = null;
-		if (!(single < 2f))
+		if (!(roll < 2f))
 		{
 			rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile1, base.transform.position, base.transform.rotation);
 		}
-		else if (!(single < 1f))
+		else if (!(roll < 1f))
 		{
 			rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile2, base.transform.position, base.transform.rotation);
 		}
