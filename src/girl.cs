@@ -372,10 +372,10 @@ public class girl : MonoBehaviour
 		{
 			// FindGameObjectsWithTag returns an empty array when nothing matches, so the loop just
 			// does nothing.
-			GameObject[] blackboards = GameObject.FindGameObjectsWithTag("FormulaChar");
-			if (blackboards != null)
+			GameObject[] formulaChars = GameObject.FindGameObjectsWithTag("FormulaChar");
+			if (formulaChars != null)
 			{
-				GameObject[] array = blackboards;
+				GameObject[] array = formulaChars;
 				for (int i = 0; i < array.Length; i++)
 				{
 					GameObject child = array[i];
