@@ -375,11 +375,9 @@ public class girl : MonoBehaviour
 			GameObject[] formulaChars = GameObject.FindGameObjectsWithTag("FormulaChar");
 			if (formulaChars != null)
 			{
-				GameObject[] array = formulaChars;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < formulaChars.Length; i++)
 				{
-					GameObject child = array[i];
-					child.renderer.material.mainTexture = confuseImage;
+					formulaChars[i].renderer.material.mainTexture = confuseImage;
 				}
 			}
 			yield return new WaitForSeconds(0.05f);
