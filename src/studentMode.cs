@@ -39,14 +39,14 @@ using System.Collections;
 		angryOrSmile = smile;
 		isAngry = false;
 		SendMessageUpwards("allowToAttack", false);
-		float tt = Random.Range(0.0f ,1.0f);
+		float roll = Random.Range(0.0f ,1.0f);
 		tempTime = Time.time;
 		// Subtracts the 0.1 s already waited, so the roll takes effect timeToBeAngry seconds after
 		// start, 25 s by default.
 		yield return new WaitForSeconds (timeToBeAngry-0.1f);
 		
 		// The boss always turns angry; others only when the roll exceeds 0.8, about a 20% chance.
-		if (transform.root.name == boss || tt > 0.8f) {
+		if (transform.root.name == boss || roll > 0.8f) {
 			angryOrSmile = angry;
 			isAngry = true;
 			SendMessageUpwards("isDie", false);
@@ -60,12 +60,12 @@ using System.Collections;
 		isAngry = false;
 		SendMessageUpwards("allowToAttack", false);
 		SendMessageUpwards("isDie", true);
-		float tt = Random.Range(0.0f ,1.0f);
+		float roll = Random.Range(0.0f ,1.0f);
 		// Update consumes this flag and restarts the cycle.
 		newRound = true;
 		yield return new WaitForSeconds (timeToResurrect-0.1f);
 		
-		if (transform.root.name == boss || tt > 0.8f) {
+		if (transform.root.name == boss || roll > 0.8f) {
 			angryOrSmile = angry;
 			isAngry = true;
 			SendMessageUpwards("isDie", false);
