@@ -371,24 +371,24 @@ public class fatboyThrow2 : MonoBehaviour
 		// roll is in [0, 3): values of 2 or more pick projectile1, 1 to 2 projectile2, and below
 		// 1 projectile3, about a third each.
 		float roll = UnityEngine.Random.Range(0f, 3f);
-		Rigidbody rigidbody = null;
+		Rigidbody instantiatedProjectile = null;
 		if (!(roll < 2f))
 		{
-			rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile1, base.transform.position, base.transform.rotation);
+			instantiatedProjectile = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile1, base.transform.position, base.transform.rotation);
 		}
 		else if (!(roll < 1f))
 		{
-			rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile2, base.transform.position, base.transform.rotation);
+			instantiatedProjectile = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile2, base.transform.position, base.transform.rotation);
 		}
 		else
 		{
-			rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile3, base.transform.position, base.transform.rotation);
+			instantiatedProjectile = (Rigidbody)UnityEngine.Object.Instantiate(this.projectile3, base.transform.position, base.transform.rotation);
 		}
 		// Speed is applied along this transform's forward axis, so the projectile leaves in the
 		// direction the thrower faces.
-		rigidbody.velocity = base.transform.TransformDirection(new Vector3(0, 0, this.initialSpeed));
+		instantiatedProjectile.velocity = base.transform.TransformDirection(new Vector3(0, 0, this.initialSpeed));
 		// Stops the new projectile from colliding with the thrower's own root collider at spawn.
-		UnityEngine.Physics.IgnoreCollision(rigidbody.collider, base.transform.root.collider);
+		UnityEngine.Physics.IgnoreCollision(instantiatedProjectile.collider, base.transform.root.collider);
 	}
 
 	public virtual void Main()
