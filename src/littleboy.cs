@@ -269,7 +269,7 @@ public class littleboy : MonoBehaviour {
 		}
 		stuAttacking = false;
 		if (angry){
-			BroadcastMessage("mo");
+			BroadcastMessage("throwSnake");
 			AudioSource.PlayClipAtPoint(attack, transform.position);
 			yield return new WaitForSeconds(0.5f);
 		}

@@ -7,7 +7,7 @@ using UnityEngine;
 	public Rigidbody projectile3;
 	public float initialSpeed = 3.0f;
 	
-	public void mo () {
+	public void throwSnake () {
 	    // Three equal bands: 2 to 3 picks projectile1, 1 to 2 projectile2, below 1 projectile3.
 	    float randomVal = Random.Range(0.0f ,3.0f);
 		Rigidbody instantiatedProjectile;
