@@ -189,8 +189,8 @@ public class Tutorial : MonoBehaviour {
         case 12: {
             Screen.lockCursor = true;
             disableMouse = true;
-            ((tutStuMode)((UnityEngine.GameObject.Find("fatboy") as GameObject)).GetComponentInChildren(typeof(tutStuMode))).isAngry = true;
-            ((tutStuMode)((UnityEngine.GameObject.Find("fatboy") as GameObject)).GetComponentInChildren(typeof(tutStuMode))).angryFace = true;
+            ((tutStuMode)UnityEngine.GameObject.Find("fatboy").GetComponentInChildren(typeof(tutStuMode))).isAngry = true;
+            ((tutStuMode)UnityEngine.GameObject.Find("fatboy").GetComponentInChildren(typeof(tutStuMode))).angryFace = true;
             GUI.Label(new Rect(880, 220, colinScared.width, colinScared.height), colinScared);
             GUI.Label(new Rect(405, 330, dialogBackground1.width, dialogBackground1.height), dialogBackground1);
             GUI.Label(new Rect(445, 360, 500, 400), "Ah! Watch out, your\nstudents have become\naggressive - press\n             to turn around\nand face them!", myStyle);
@@ -204,21 +204,21 @@ public class Tutorial : MonoBehaviour {
         }
         case 13: {
             Screen.lockCursor = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = true;
-            ((skillGUI)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("skillGUI"))).enabled = true;
-            ((tutBonusGUI)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("tutBonusGUI"))).enabled = false;
-            ((UnityEngine.Camera)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(UnityEngine.Camera)))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
-            ((UnityEngine.Camera)((UnityEngine.GameObject.Find("miniCamera") as GameObject).GetComponent(typeof(UnityEngine.Camera)))).enabled = false;
-            ((tutLvlMngr)((UnityEngine.GameObject.Find("blackboard") as GameObject).GetComponent(typeof(tutLvlMngr)))).controlSpeed = 0;
-            ((GUITexture)((UnityEngine.GameObject.Find("Crosshair") as GameObject).GetComponent(typeof(GUITexture)))).enabled = true;
-            ((HideCrosshairWhenPaused)((UnityEngine.GameObject.Find("Crosshair") as GameObject).GetComponent("HideCrosshairWhenPaused"))).enabled = true;
-            ((GUIText)((UnityEngine.GameObject.Find("FPS") as GameObject).GetComponent(typeof(GUIText)))).enabled = true;
-            ((FPSCounter)((UnityEngine.GameObject.Find("FPS") as GameObject).GetComponent("FPSCounter"))).enabled = true;
-            ((GUIText)((UnityEngine.GameObject.Find("LockCursor") as GameObject).GetComponent(typeof(GUIText)))).enabled = true;
-            ((lockCursor)((UnityEngine.GameObject.Find("LockCursor") as GameObject).GetComponent("lockCursor"))).enabled = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = false;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = true;
+            ((skillGUI)(UnityEngine.GameObject.Find("teacher").GetComponent("skillGUI"))).enabled = true;
+            ((tutBonusGUI)(UnityEngine.GameObject.Find("teacher").GetComponent("tutBonusGUI"))).enabled = false;
+            ((UnityEngine.Camera)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(UnityEngine.Camera)))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
+            ((UnityEngine.Camera)(UnityEngine.GameObject.Find("miniCamera").GetComponent(typeof(UnityEngine.Camera)))).enabled = false;
+            ((tutLvlMngr)(UnityEngine.GameObject.Find("blackboard").GetComponent(typeof(tutLvlMngr)))).controlSpeed = 0;
+            ((GUITexture)(UnityEngine.GameObject.Find("Crosshair").GetComponent(typeof(GUITexture)))).enabled = true;
+            ((HideCrosshairWhenPaused)(UnityEngine.GameObject.Find("Crosshair").GetComponent("HideCrosshairWhenPaused"))).enabled = true;
+            ((GUIText)(UnityEngine.GameObject.Find("FPS").GetComponent(typeof(GUIText)))).enabled = true;
+            ((FPSCounter)(UnityEngine.GameObject.Find("FPS").GetComponent("FPSCounter"))).enabled = true;
+            ((GUIText)(UnityEngine.GameObject.Find("LockCursor").GetComponent(typeof(GUIText)))).enabled = true;
+            ((lockCursor)(UnityEngine.GameObject.Find("LockCursor").GetComponent("lockCursor"))).enabled = true;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
             GUI.Label(new Rect(880, 220, colinNormal.width, colinNormal.height), colinNormal);
             GUI.Label(new Rect(405, 330, dialogBackground1.width, dialogBackground1.height), dialogBackground1);
             GUI.Label(new Rect(445, 360, 500, 400), "Hi there, this is the\nclassroom. I'm hoping\nit is all you expected?", myStyle);
@@ -256,18 +256,18 @@ public class Tutorial : MonoBehaviour {
             break;
         case 17: {
             Screen.lockCursor = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noSwitch = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noBlock = true;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noSwitch = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noBlock = true;
             // Looking and throwing stay enabled, without switching or blocking, until the student
             // is no longer sleeping. The controls are then locked again and the one-second timer
             // starts.
             if (!normalStu.sleeping) {
-                ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = false;
-                ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
-                ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noSwitch = false;
-                ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noBlock = false;
+                ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = false;
+                ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
+                ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noSwitch = false;
+                ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noBlock = false;
                 GUI.Label(new Rect(880, 220, colinNormal.width, colinNormal.height), colinNormal);
                 GUI.Label(new Rect(405, 330, dialogBackground1.width, dialogBackground1.height), dialogBackground1);
                 GUI.Label(new Rect(445, 360, 500, 400), "Good job!\nThat's got him behaving!", myStyle);
@@ -297,21 +297,21 @@ public class Tutorial : MonoBehaviour {
             break;
         case 20: {
             Screen.lockCursor = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noShoot = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noSwitch = true;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noShoot = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noSwitch = true;
             // This starts a new Attack coroutine on every GUI pass until the block succeeds.
             fat.StartCoroutine(fat.Attack());
-            if (((bool)(((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(blockAnimation))) as blockAnimation).successBlock)) {
+            if (((UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(blockAnimation))) as blockAnimation).successBlock) {
                 ++dialog;
             }
             break;
         }
         case 21: {
             Screen.lockCursor = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = false;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noBlock = true;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noBlock = true;
             // This stops the fat student's attacks and turns off blocking while the skill list is
             // explained.
             fat.Idle();
@@ -324,20 +324,20 @@ public class Tutorial : MonoBehaviour {
             break;
         case 22: {
             Screen.lockCursor = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noSwitch = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noSwitch = false;
             GUI.Label(new Rect(880, 220, colinNormal.width, colinNormal.height), colinNormal);
             GUI.Label(new Rect(405, 330, dialogBackground1.width, dialogBackground1.height), dialogBackground1);
             GUI.Label(new Rect(445, 360, 500, 400), "Now try to switch\nto your second skill!\n(Press    )", myStyle);
             GUI.Label(new Rect(445, 360, 500, 400), "\n\n           S", specialStyle);
-            if ((((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).selectedWeapon == 4)) {
+            if ((((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).selectedWeapon == 4)) {
                 ++dialog;
             }
             break;
         }
         case 23: {
             Screen.lockCursor = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noSwitch = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noSwitch = true;
             // This is set on every pass while the message is shown, so the fight in step 24 starts
             // from 80 hit points.
             fat.hitPoints = 80;
@@ -352,12 +352,12 @@ public class Tutorial : MonoBehaviour {
             // disableMouse is set for step 25's timer. Shooting is unlocked, and the step ends
             // only when fat.die is true, which also clears the angry state.
             disableMouse = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noShoot = false;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = true;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noShoot = false;
             if (fat.die) {
-                ((tutStuMode)((UnityEngine.GameObject.Find("fatboy") as GameObject).GetComponentInChildren(typeof(tutStuMode)))).isAngry = false;
-                ((tutStuMode)((UnityEngine.GameObject.Find("fatboy") as GameObject).GetComponentInChildren(typeof(tutStuMode)))).angryFace = false;
+                ((tutStuMode)(UnityEngine.GameObject.Find("fatboy").GetComponentInChildren(typeof(tutStuMode)))).isAngry = false;
+                ((tutStuMode)(UnityEngine.GameObject.Find("fatboy").GetComponentInChildren(typeof(tutStuMode)))).angryFace = false;
                 ++dialog;
             }
             break;
@@ -365,9 +365,9 @@ public class Tutorial : MonoBehaviour {
         case 25: {
             Screen.lockCursor = true;
             lvlMngr.charAmountLimit = 0;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = false;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).noShoot = true;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).noShoot = true;
             GUI.Label(new Rect(880, 220, colinPointing.width, colinPointing.height), colinPointing);
             GUI.Label(new Rect(405, 330, dialogBackground1.width, dialogBackground1.height), dialogBackground1);
             GUI.Label(new Rect(445, 360, 500, 400), "Nicely done! Now that\nthey're well-behaved -\nnote the green face icons -\nyou're safe for a while.", myStyle);
@@ -406,21 +406,21 @@ public class Tutorial : MonoBehaviour {
         }
         case 29: {
             Screen.lockCursor = true;
-            ((MouseLook)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("MouseLook"))).enabled = false;
-            ((skillGUI)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("skillGUI"))).enabled = false;
-            ((tutBonusGUI)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponent("tutBonusGUI"))).enabled = true;
-            ((Camera)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(Camera)))).enabled = false;
-            ((changeWeapon)((UnityEngine.GameObject.Find("teacher") as GameObject).GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
-            ((UnityEngine.Camera)((UnityEngine.GameObject.Find("miniCamera") as GameObject).GetComponent(typeof(UnityEngine.Camera)))).enabled = true;
-            UnityEngine.GameObject.Find("miniCamera").transform.position = (Vector3)((miniCamera)((UnityEngine.GameObject.Find("miniCamera") as GameObject).GetComponent(typeof(miniCamera)))).startPos;
-            UnityEngine.GameObject.Find("miniCamera").transform.rotation = (Quaternion)((miniCamera)((UnityEngine.GameObject.Find("miniCamera") as GameObject).GetComponent(typeof(miniCamera)))).startRot;
-            ((tutLvlMngr)((UnityEngine.GameObject.Find("blackboard") as GameObject).GetComponent(typeof(tutLvlMngr)))).controlSpeed = 1;
-            ((GUITexture)((UnityEngine.GameObject.Find("Crosshair") as GameObject).GetComponent(typeof(GUITexture)))).enabled = false;
-            ((HideCrosshairWhenPaused)((UnityEngine.GameObject.Find("Crosshair") as GameObject).GetComponent("HideCrosshairWhenPaused"))).enabled = false;
-            ((GUIText)((UnityEngine.GameObject.Find("FPS") as GameObject).GetComponent(typeof(GUIText)))).enabled = false;
-            ((FPSCounter)((UnityEngine.GameObject.Find("FPS") as GameObject).GetComponent("FPSCounter"))).enabled = false;
-            ((GUIText)((UnityEngine.GameObject.Find("LockCursor") as GameObject).GetComponent(typeof(GUIText)))).enabled = false;
-            ((lockCursor)((UnityEngine.GameObject.Find("LockCursor") as GameObject).GetComponent("lockCursor"))).enabled = false;
+            ((MouseLook)(UnityEngine.GameObject.Find("teacher").GetComponent("MouseLook"))).enabled = false;
+            ((skillGUI)(UnityEngine.GameObject.Find("teacher").GetComponent("skillGUI"))).enabled = false;
+            ((tutBonusGUI)(UnityEngine.GameObject.Find("teacher").GetComponent("tutBonusGUI"))).enabled = true;
+            ((Camera)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(Camera)))).enabled = false;
+            ((changeWeapon)(UnityEngine.GameObject.Find("teacher").GetComponentInChildren(typeof(changeWeapon)))).enabled = false;
+            ((UnityEngine.Camera)(UnityEngine.GameObject.Find("miniCamera").GetComponent(typeof(UnityEngine.Camera)))).enabled = true;
+            UnityEngine.GameObject.Find("miniCamera").transform.position = ((miniCamera)(UnityEngine.GameObject.Find("miniCamera").GetComponent(typeof(miniCamera)))).startPos;
+            UnityEngine.GameObject.Find("miniCamera").transform.rotation = ((miniCamera)(UnityEngine.GameObject.Find("miniCamera").GetComponent(typeof(miniCamera)))).startRot;
+            ((tutLvlMngr)(UnityEngine.GameObject.Find("blackboard").GetComponent(typeof(tutLvlMngr)))).controlSpeed = 1;
+            ((GUITexture)(UnityEngine.GameObject.Find("Crosshair").GetComponent(typeof(GUITexture)))).enabled = false;
+            ((HideCrosshairWhenPaused)(UnityEngine.GameObject.Find("Crosshair").GetComponent("HideCrosshairWhenPaused"))).enabled = false;
+            ((GUIText)(UnityEngine.GameObject.Find("FPS").GetComponent(typeof(GUIText)))).enabled = false;
+            ((FPSCounter)(UnityEngine.GameObject.Find("FPS").GetComponent("FPSCounter"))).enabled = false;
+            ((GUIText)(UnityEngine.GameObject.Find("LockCursor").GetComponent(typeof(GUIText)))).enabled = false;
+            ((lockCursor)(UnityEngine.GameObject.Find("LockCursor").GetComponent("lockCursor"))).enabled = false;
             GUI.Label(new Rect(880, 220, colinNormal.width, colinNormal.height), colinNormal);
             GUI.Label(new Rect(405, 330, dialogBackground1.width, dialogBackground1.height), dialogBackground1);
             // One sentence is split across steps 29 and 30 because of the box size.
