@@ -141,7 +141,7 @@ public class tutFatboy : MonoBehaviour
 		// The tagged Player is looked up only when no target was set in the inspector.
 		if (target == null && GameObject.FindWithTag("Player"))
 		{
-			target = ((GameObject)GameObject.FindWithTag("Player")).transform;
+			target = GameObject.FindWithTag("Player").transform;
 		}
 		animation.Play("idle");
 		StartCoroutine("Idle");
