@@ -15,7 +15,7 @@ public class tutFireClick : MonoBehaviour
 
 	public virtual void Start()
 	{
-		transform.position = new Vector3(6.5f * -1, (float)4, (float)30);
+		transform.position = new Vector3(6.5f * -1, 4, 30);
 	}
 
 	public virtual void OnMouseDown()
