@@ -41,9 +41,9 @@ public class tutTeacher : MonoBehaviour
 
 	public Texture2D spBar;
 
-	public Vector2 hpOffSet = new Vector2((float)180, (float)895);
+	public Vector2 hpOffSet = new Vector2(180, 895);
 
-	public Vector2 spOffSet = new Vector2((float)180, (float)950);
+	public Vector2 spOffSet = new Vector2(180, 950);
 
 	static tutLvlMngr lvlMngr;
 
