@@ -288,19 +288,19 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 			case "formula_SP":
 				{
 				//SPを上げる処理!
-				((tutTeacher)teacherLink.GetComponent(typeof(tutTeacher))).SendMessage("AddSP");
+				teacherLink.GetComponent(typeof(tutTeacher)).SendMessage("AddSP");
 				break;
 				}
 				case "formula_HP":
 				//点数を上げる処理!
-				((tutTeacher)teacherLink.GetComponent(typeof(tutTeacher))).SendMessage("AddDignity");
+				teacherLink.GetComponent(typeof(tutTeacher)).SendMessage("AddDignity");
 				break;
 			}
 			break;
 		}
 		switch (formulaNumber) {
 			case 1:
-				((FormulaInfo1)(formulaLink.GetComponent(typeof(FormulaInfo1)))).SendMessage("FormulaComparison1", charVar);
+				formulaLink.GetComponent(typeof(FormulaInfo1)).SendMessage("FormulaComparison1", charVar);
 				if (charVar != "formula_HP" && charVar != "formula_SP") CheckCombo (formulaNumber);
 
 				if (((FormulaInfo1)(formulaLink.GetComponent(typeof(FormulaInfo1)))).total == 0) {
@@ -312,7 +312,7 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 				}
 				break;
 			case 2:
-				((FormulaInfo2)(formulaLink.GetComponent(typeof(FormulaInfo2)))).SendMessage("FormulaComparison2", charVar);
+				formulaLink.GetComponent(typeof(FormulaInfo2)).SendMessage("FormulaComparison2", charVar);
 				if (charVar != "formula_HP" && charVar != "formula_SP") CheckCombo (formulaNumber);
 
 				if (((FormulaInfo2)(formulaLink.GetComponent(typeof(FormulaInfo2)))).total == 0) {
@@ -324,7 +324,7 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 				}
 				break;
 			case 3:
-				((FormulaInfo3)(formulaLink.GetComponent(typeof(FormulaInfo3)))).SendMessage("FormulaComparison3", charVar);
+				formulaLink.GetComponent(typeof(FormulaInfo3)).SendMessage("FormulaComparison3", charVar);
 				if (charVar != "formula_HP" && charVar != "formula_SP") CheckCombo (formulaNumber);
 
 				if (((FormulaInfo3)(formulaLink.GetComponent(typeof(FormulaInfo3)))).total == 0) {
@@ -336,7 +336,7 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 				}
 				break;
 			case 4:
-				((tutFormulaInfo)(formulaLink.GetComponent(typeof(tutFormulaInfo)))).SendMessage("tutFormulaComparison", charVar);
+				formulaLink.GetComponent(typeof(tutFormulaInfo)).SendMessage("tutFormulaComparison", charVar);
 				if (charVar != "formula_HP" && charVar != "formula_SP") CheckCombo (formulaNumber);
 
 				// total stays 0 once the formula is done, so only the required number of
