@@ -23,10 +23,9 @@ public class tutFlame : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		tutFlame _tutFlame = this;
 		fireOnce = true;
 		lvlMngr = (tutLvlMngr)FindObjectOfType(typeof(tutLvlMngr));
-		_tutFlame.StartCoroutine_Auto(_tutFlame.flameTexture());
+		StartCoroutine_Auto(flameTexture());
 	}
 
 	/// <summary>
@@ -46,9 +45,8 @@ public class tutFlame : MonoBehaviour
 	{
 		if (onFire)
 		{
-			float height = 0f;
 			Rect pixelInset = guiTexture.pixelInset;
-			pixelInset.height = height;
+			pixelInset.height = 0f;
 			guiTexture.pixelInset = pixelInset;
 			// While onFire is true, the meter and combo are zeroed on every GUI call, and fireOnce
 			// is set again so the next full bar spawns a new fire.
@@ -60,17 +58,15 @@ public class tutFlame : MonoBehaviour
 		{
 			// At full charge the bar is 168 pixels tall. For example, bonusBar 30 of maxBonus 60
 			// gives 84 pixels.
-			float num3 = 168f * ((float)lvlMngr.bonusBar * 100f / (float)lvlMngr.maxBonus) / 100f;
 			Rect pixelInset2 = guiTexture.pixelInset;
-			pixelInset2.height = num3;
+			pixelInset2.height = 168f * ((float)lvlMngr.bonusBar * 100f / (float)lvlMngr.maxBonus) / 100f;
 			guiTexture.pixelInset = pixelInset2;
 			guiTexture.texture = flame;
 		}
 		else
 		{
-			float num5 = 168f;
 			Rect pixelInset3 = guiTexture.pixelInset;
-			pixelInset3.height = num5;
+			pixelInset3.height = 168f;
 			guiTexture.pixelInset = pixelInset3;
 			guiTexture.texture = flameClick;
 			// OnGUI can run several times a frame, so fireOnce limits each full bar to one
