@@ -106,9 +106,8 @@ public class tutFormula : MonoBehaviour
 
 	public virtual void Start()
 	{
-		tutFormula _tutFormula = this;
 		formulaNumber = lvlMngr.GetFormulaNumber();
-		_tutFormula.DecideFormula(formulaNumber);
+		DecideFormula(formulaNumber);
 		// The integer overload is used, so the lifetime is 1 or 2 seconds.
 		charLifeTime = UnityEngine.Random.Range(1, 3);
 		// This shared counter offsets each new symbol's depth so overlapping symbols do not share
@@ -126,9 +125,8 @@ public class tutFormula : MonoBehaviour
 			dropSpeed = UnityEngine.Random.Range(dropMinSpeed, dropMaxSpeed);
 			transform.position = new Vector3(UnityEngine.Random.Range(x_Min, x_Max), y_Drop, transform.position.z + (float)zQueue);
 		}
-		int num = UnityEngine.Random.Range(0, 100);
-		// num is below 50 half the time, which randomises the starting drift direction.
-		if (50 > num)
+		// The roll is below 50 half the time, which randomises the starting drift direction.
+		if (50 > UnityEngine.Random.Range(0, 100))
 		{
 			goRight = !goRight;
 		}
@@ -254,60 +252,59 @@ public class tutFormula : MonoBehaviour
 	public virtual void AssignTexture(string charText)
 	{
 		// A name with no match leaves the current texture unchanged.
-		string text = charText;
-		if (text == "formula_S")
+		if (charText == "formula_S")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_S;
 		}
-		else if (text == "formula_I")
+		else if (charText == "formula_I")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_I;
 		}
-		else if (text == "formula_N")
+		else if (charText == "formula_N")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_N;
 		}
-		else if (text == "formula_X")
+		else if (charText == "formula_X")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_X;
 		}
-		else if (text == "formula_Sqr")
+		else if (charText == "formula_Sqr")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_Sqr;
 		}
-		else if (text == "formula_Pls")
+		else if (charText == "formula_Pls")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_Pls;
 		}
-		else if (text == "formula_C")
+		else if (charText == "formula_C")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_C;
 		}
-		else if (text == "formula_O")
+		else if (charText == "formula_O")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_O;
 		}
-		else if (text == "formula_Eql")
+		else if (charText == "formula_Eql")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_Eql;
 		}
-		else if (text == "formula_One")
+		else if (charText == "formula_One")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_One;
 		}
-		else if (text == "formula_Two")
+		else if (charText == "formula_Two")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_Two;
 		}
-		else if (text == "formula_Mns")
+		else if (charText == "formula_Mns")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_Mns;
 		}
-		else if (text == "formula_HP")
+		else if (charText == "formula_HP")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_HP;
 		}
-		else if (text == "formula_SP")
+		else if (charText == "formula_SP")
 		{
 			base.gameObject.renderer.material.mainTexture = formula_SP;
 		}
@@ -315,7 +312,6 @@ public class tutFormula : MonoBehaviour
 
 	public virtual void DecideFormula(int number)
 	{
-		tutFormula _tutFormula = this;
 		// Values 96 to 99 give a 4% chance of a bonus symbol. Of those, HP is chosen when the
 		// second roll is 51 to 99.
 		if ((float)UnityEngine.Random.Range(0, 100) > 95f)
@@ -328,7 +324,7 @@ public class tutFormula : MonoBehaviour
 			{
 				formulaCharVar = "formula_SP";
 			}
-			_tutFormula.AssignTexture(formulaCharVar);
+			AssignTexture(formulaCharVar);
 		}
 		else
 		{
@@ -337,7 +333,7 @@ public class tutFormula : MonoBehaviour
 			// The integer Range keeps the index inside the array. "formula_One" appears twice, so
 			// it is drawn twice as often as the other symbols.
 			formulaCharVar = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(tutFormulaInfo.formulaArray[checked((int)Mathf.Round((float)UnityEngine.Random.Range(0, tutFormulaInfo.formulaArray.length)))], typeof(string));
-			_tutFormula.AssignTexture(formulaCharVar);
+			AssignTexture(formulaCharVar);
 		}
 	}
 
@@ -350,8 +346,7 @@ public class tutFormula : MonoBehaviour
 		UnityEngine.Object.Destroy(gameObject);
 		float x = gameObject.transform.position.x;
 		float y = gameObject.transform.position.y;
-		Vector3 position = gameObject.transform.position;
-		Vector3 vector = new Vector3(x, y, position.z - 1f);
+		Vector3 vector = new Vector3(x, y, gameObject.transform.position.z - 1f);
 		if (formulaCharVar == "formula_HP")
 		{
 			UnityEngine.Object.Instantiate(clickEffectGreen, vector, gameObject.transform.rotation);
