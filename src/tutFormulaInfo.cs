@@ -60,8 +60,7 @@ public class tutFormulaInfo : MonoBehaviour
 
 	public virtual void tutFormulaComparison(string clickedChar)
 	{
-		string text = clickedChar;
-		if (text == "formula_One")
+		if (clickedChar == "formula_One")
 		{
 			// Clicks beyond the needed count are ignored, so no counter and not total can go below
 			// zero.
@@ -82,7 +81,7 @@ public class tutFormulaInfo : MonoBehaviour
 				}
 			}
 		}
-		else if (text == "formula_Pls")
+		else if (clickedChar == "formula_Pls")
 		{
 			if (formula_Pls != 0)
 			{
@@ -91,7 +90,7 @@ public class tutFormulaInfo : MonoBehaviour
 				total = checked(total - 1);
 			}
 		}
-		else if (text == "formula_Eql")
+		else if (clickedChar == "formula_Eql")
 		{
 			if (formula_Eql != 0)
 			{
@@ -100,7 +99,7 @@ public class tutFormulaInfo : MonoBehaviour
 				total = checked(total - 1);
 			}
 		}
-		else if (text == "formula_Two")
+		else if (clickedChar == "formula_Two")
 		{
 			if (formula_Two != 0)
 			{
