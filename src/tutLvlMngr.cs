@@ -123,22 +123,19 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 			if (popEffectCount < 10 && !popEnlarged) {
 				{
 					var _ = pointBonusPlan.transform.localScale;
-					float _a;
-					_.x = _a = pointBonusPlan.transform.localScale.x + 0.05f;
+					_.x = pointBonusPlan.transform.localScale.x + 0.05f;
 					pointBonusPlan.transform.localScale = _;
 				} //各、スケール量を変更すればエフェクトが変更できる!
 
 				{
 					var _ = pointBonusPlan.transform.localScale;
-					float _a;
-					_.y = _a = pointBonusPlan.transform.localScale.y + 0.05f;
+					_.y = pointBonusPlan.transform.localScale.y + 0.05f;
 					pointBonusPlan.transform.localScale = _;
 				}
 
 				{
 					var _ = pointBonusPlan.transform.localScale;
-					float _a;
-					_.z = _a = pointBonusPlan.transform.localScale.z + 0.05f;
+					_.z = pointBonusPlan.transform.localScale.z + 0.05f;
 					pointBonusPlan.transform.localScale = _;
 				}
 
@@ -149,22 +146,19 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 
 				{
 					var _ = pointBonusPlan.transform.localScale;
-					float _a;
-					_.x = _a = pointBonusPlan.transform.localScale.x - 0.05f;
+					_.x = pointBonusPlan.transform.localScale.x - 0.05f;
 					pointBonusPlan.transform.localScale = _;
 				}
 
 				{
 					var _ = pointBonusPlan.transform.localScale;
-					float _a;
-					_.y = _a = pointBonusPlan.transform.localScale.y - 0.05f;
+					_.y = pointBonusPlan.transform.localScale.y - 0.05f;
 					pointBonusPlan.transform.localScale = _;
 				}
 
 				{
 					var _ = pointBonusPlan.transform.localScale;
-					float _a;
-					_.z = _a = pointBonusPlan.transform.localScale.z - 0.05f;
+					_.z = pointBonusPlan.transform.localScale.z - 0.05f;
 					pointBonusPlan.transform.localScale = _;
 				}
 
