@@ -122,21 +122,21 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 			// Activate coroutine clears it, so the pop plays once per event.
 			if (popEffectCount < 10 && !popEnlarged) {
 				{
-					var _ = pointBonusPlan.transform.localScale;
-					_.x = pointBonusPlan.transform.localScale.x + 0.05f;
-					pointBonusPlan.transform.localScale = _;
+					var localScale = pointBonusPlan.transform.localScale;
+					localScale.x = pointBonusPlan.transform.localScale.x + 0.05f;
+					pointBonusPlan.transform.localScale = localScale;
 				} //各、スケール量を変更すればエフェクトが変更できる!
 
 				{
-					var _ = pointBonusPlan.transform.localScale;
-					_.y = pointBonusPlan.transform.localScale.y + 0.05f;
-					pointBonusPlan.transform.localScale = _;
+					var localScale = pointBonusPlan.transform.localScale;
+					localScale.y = pointBonusPlan.transform.localScale.y + 0.05f;
+					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				{
-					var _ = pointBonusPlan.transform.localScale;
-					_.z = pointBonusPlan.transform.localScale.z + 0.05f;
-					pointBonusPlan.transform.localScale = _;
+					var localScale = pointBonusPlan.transform.localScale;
+					localScale.z = pointBonusPlan.transform.localScale.z + 0.05f;
+					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				popEffectCount = popEffectCount + 1;
@@ -145,21 +145,21 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 				popEnlarged = true;
 
 				{
-					var _ = pointBonusPlan.transform.localScale;
-					_.x = pointBonusPlan.transform.localScale.x - 0.05f;
-					pointBonusPlan.transform.localScale = _;
+					var localScale = pointBonusPlan.transform.localScale;
+					localScale.x = pointBonusPlan.transform.localScale.x - 0.05f;
+					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				{
-					var _ = pointBonusPlan.transform.localScale;
-					_.y = pointBonusPlan.transform.localScale.y - 0.05f;
-					pointBonusPlan.transform.localScale = _;
+					var localScale = pointBonusPlan.transform.localScale;
+					localScale.y = pointBonusPlan.transform.localScale.y - 0.05f;
+					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				{
-					var _ = pointBonusPlan.transform.localScale;
-					_.z = pointBonusPlan.transform.localScale.z - 0.05f;
-					pointBonusPlan.transform.localScale = _;
+					var localScale = pointBonusPlan.transform.localScale;
+					localScale.z = pointBonusPlan.transform.localScale.z - 0.05f;
+					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				popEffectCount = popEffectCount - 1;
