@@ -190,13 +190,13 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 	}
 
 	public bool  checkClearedFormulaNum ( int fmlrNum  ){
-		bool bol = false;
+		bool found = false;
 
-		// Returns true when any slot of clearedFormulaNum equals fmlrNum; once bol is true the
+		// Returns true when any slot of clearedFormulaNum equals fmlrNum; once found is true the
 		// remaining slots are still scanned but cannot change it. Slots start at 0, so a query for
 		// 0 is true until every slot has been overwritten.
-		for (int i = 0; i < totalFormula; i++) if (clearedFormulaNum[i] == fmlrNum && !bol) bol =  true ;
-		return bol;
+		for (int i = 0; i < totalFormula; i++) if (clearedFormulaNum[i] == fmlrNum && !found) found =  true ;
+		return found;
 	}
 
 	public void  CheckCombo ( int formulaNumber  ){
