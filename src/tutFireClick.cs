@@ -20,25 +20,25 @@ public class tutFireClick : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		// The integer Range excludes its upper bound, so num is 1 to 4, each with a 25% chance.
+		// The integer Range excludes its upper bound, so reward is 1 to 4, each with a 25% chance.
 		// Every click sets the teacher on fire and grants one power-up.
-		int num = UnityEngine.Random.Range(1, 5);
-		if (num == 1)
+		int reward = UnityEngine.Random.Range(1, 5);
+		if (reward == 1)
 		{
 			RuntimeServices.SetProperty(GameObject.Find("teacher").GetComponent(typeof(tutTeacher)), "onFire", true);
 			lvlMngr.StartCoroutine_Auto(lvlMngr.ActivatePointBonus());
 		}
-		else if (num == 2)
+		else if (reward == 2)
 		{
 			RuntimeServices.SetProperty(GameObject.Find("teacher").GetComponent(typeof(tutTeacher)), "onFire", true);
 			lvlMngr.StartCoroutine_Auto(lvlMngr.ActiveWaterfall());
 		}
-		else if (num == 3)
+		else if (reward == 3)
 		{
 			RuntimeServices.SetProperty(GameObject.Find("teacher").GetComponent(typeof(tutTeacher)), "onFire", true);
 			lvlMngr.StartCoroutine_Auto(lvlMngr.ActivatePneumaRecovery());
 		}
-		else if (num == 4)
+		else if (reward == 4)
 		{
 			RuntimeServices.SetProperty(GameObject.Find("teacher").GetComponent(typeof(tutTeacher)), "onFire", true);
 			lvlMngr.StartCoroutine_Auto(lvlMngr.ActivatePassion());
