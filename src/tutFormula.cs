@@ -346,18 +346,18 @@ public class tutFormula : MonoBehaviour
 		UnityEngine.Object.Destroy(gameObject);
 		float x = gameObject.transform.position.x;
 		float y = gameObject.transform.position.y;
-		Vector3 vector = new Vector3(x, y, gameObject.transform.position.z - 1f);
+		Vector3 clickEffectPosition = new Vector3(x, y, gameObject.transform.position.z - 1f);
 		if (formulaCharVar == "formula_HP")
 		{
-			UnityEngine.Object.Instantiate(clickEffectGreen, vector, gameObject.transform.rotation);
+			UnityEngine.Object.Instantiate(clickEffectGreen, clickEffectPosition, gameObject.transform.rotation);
 		}
 		else if (formulaCharVar == "formula_SP")
 		{
-			UnityEngine.Object.Instantiate(clickEffectBlue, vector, gameObject.transform.rotation);
+			UnityEngine.Object.Instantiate(clickEffectBlue, clickEffectPosition, gameObject.transform.rotation);
 		}
 		else
 		{
-			UnityEngine.Object.Instantiate(clickEffectRed, vector, gameObject.transform.rotation);
+			UnityEngine.Object.Instantiate(clickEffectRed, clickEffectPosition, gameObject.transform.rotation);
 		}
 		lvlMngr.ReduceCharAmount();
 	}
