@@ -86,7 +86,7 @@ public class tutTeacher : MonoBehaviour
 	public Texture2D stuPlay;
 	public Texture2D stuAttack;
 	public Texture2D getShot;
-	private Texture2D isAngry;
+	private Texture2D currAngry;
 	private Texture2D teaGUI;
 	private Texture2D stuGUI;
 
@@ -202,7 +202,7 @@ public class tutTeacher : MonoBehaviour
 			
 			// The angry portrait reads from the object named "fatboy" only, not from stuAnger.
 			if(((tutStuMode)GameObject.Find("fatboy").GetComponentInChildren(typeof(tutStuMode))).isAngry == true ) 
-				stuGUI = isAngry;
+				stuGUI = currAngry;
 			else 
 				stuGUI = notAngry;
 			
@@ -429,10 +429,10 @@ public class tutTeacher : MonoBehaviour
 	}
 	
 	public IEnumerator angryOrNot () {
-			isAngry = beAngry;  
+			currAngry = beAngry;  
 			yield return new WaitForSeconds(0.2f);
 			
-			isAngry = angryFlash;  
+			currAngry = angryFlash;  
 			yield return new WaitForSeconds(0.2f);
 			StartCoroutine("angryOrNot");
 			
