@@ -129,7 +129,7 @@ public class teacher : MonoBehaviour {
 	//*student texture*//
 	
 	//students' current image
-	private Texture2D isAngry;
+	private Texture2D currAngry;
 	
 	//teacher and student texture
 	private Texture2D teaGUI;
@@ -378,7 +378,7 @@ public class teacher : MonoBehaviour {
 			else teaGUI=stuNice;
 		}
 			
-		if(anyAngry)stuGUI=isAngry;
+		if(anyAngry)stuGUI=currAngry;
 		else stuGUI=notAngry;
 			
 		if(anyAngry){//if any student is angry, display fire animation
@@ -599,10 +599,10 @@ public class teacher : MonoBehaviour {
 	public IEnumerator angryOrNot(){
 		
 			//is angry, flashing
-			isAngry=beAngry;
+			currAngry=beAngry;
 			// Alternates two images every 0.2 s, a 0.4 s flash cycle.
 			yield return new WaitForSeconds(0.2f);
-			isAngry=angryFlash;
+			currAngry=angryFlash;
 			yield return new WaitForSeconds(0.2f);
 			
 			StartCoroutine("angryOrNot");
