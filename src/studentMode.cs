@@ -9,7 +9,7 @@ using System.Collections;
     private Texture2D angryOrSmile;
     public float timeToBeAngry = 25.0f;
     public float timeToResurrect = 30.0f;
-    public float tempTime = 0;
+    public float calmSince = 0;
     public bool isAngry = false;
     public bool isPlay = false;
     public bool allDie = false;
@@ -40,7 +40,7 @@ using System.Collections;
 		isAngry = false;
 		SendMessageUpwards("allowToAttack", false);
 		float roll = Random.Range(0.0f ,1.0f);
-		tempTime = Time.time;
+		calmSince = Time.time;
 		// Subtracts the 0.1 s already waited, so the roll takes effect timeToBeAngry seconds after
 		// start, 25 s by default.
 		yield return new WaitForSeconds (timeToBeAngry-0.1f);

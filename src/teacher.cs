@@ -392,10 +392,10 @@ public class teacher : MonoBehaviour {
 			}
 			//show space tut if it's visible
 			if(showSpace)GUI.Label(new Rect(30,450, spaceGUIShow.width/2, spaceGUIShow.height/2), spaceGUIShow);
-		}else if(Time.time-studentTemp.GetComponentInChildren<studentMode>().tempTime<=studentTemp.GetComponentInChildren<studentMode>().timeToBeAngry){
+		}else if(Time.time-studentTemp.GetComponentInChildren<studentMode>().calmSince<=studentTemp.GetComponentInChildren<studentMode>().timeToBeAngry){
 			// if top students is on going to be angry, draw GUI
-			Rect flameRect=new Rect(7, 449-215*((Time.time-studentTemp.GetComponentInChildren<studentMode>().tempTime)*100/studentTemp.GetComponentInChildren<studentMode>().timeToBeAngry)/100,
-									290, 215*((Time.time-studentTemp.GetComponentInChildren<studentMode>().tempTime)*100/studentTemp.GetComponentInChildren<studentMode>().timeToBeAngry)/100);
+			Rect flameRect=new Rect(7, 449-215*((Time.time-studentTemp.GetComponentInChildren<studentMode>().calmSince)*100/studentTemp.GetComponentInChildren<studentMode>().timeToBeAngry)/100,
+									290, 215*((Time.time-studentTemp.GetComponentInChildren<studentMode>().calmSince)*100/studentTemp.GetComponentInChildren<studentMode>().timeToBeAngry)/100);
 			// Anger fill grows upward from y 449 as the countdown passes; at half of timeToBeAngry
 			// the height is 107.5.
 			GUI.DrawTexture(flameRect, studentAnger, ScaleMode.ScaleAndCrop,false,0);

@@ -15,7 +15,7 @@ public class tutSkull : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The bar is 168 pixels high when angry; otherwise its height grows with time since tempTime,
+	/// The bar is 168 pixels high when angry; otherwise its height grows with time since calmSince,
 	/// relative to timeToBeAngry.
 	/// </summary>
 	public void OnGUI () {
@@ -37,17 +37,17 @@ public class tutSkull : MonoBehaviour {
 			
 			// Once the elapsed time passes timeToBeAngry, the height is left as it was until the
 			// angry state sets it.
-			if (!(Time.time - stuMode.tempTime > stuMode.timeToBeAngry)) {
+			if (!(Time.time - stuMode.calmSince > stuMode.timeToBeAngry)) {
 				// Example: with timeToBeAngry 10 and 5 s elapsed the height is 168 * 50 / 100 =
 				// 84; from about 59.5% of the time the value reaches 100, where the else branch
 				// caps it.
-				if (168 * ((Time.time - stuMode.tempTime) * 100 / stuMode.timeToBeAngry) / 100 < 100 && isHundred == false) {
+				if (168 * ((Time.time - stuMode.calmSince) * 100 / stuMode.timeToBeAngry) / 100 < 100 && isHundred == false) {
 					// When angry bar is less than 67%, does not transform GUI texture
 					Rect texture; 
 					float height;
 
 					// Extend height
-					height = 168 * ((Time.time - stuMode.tempTime) * 100 / stuMode.timeToBeAngry) / 100;
+					height = 168 * ((Time.time - stuMode.calmSince) * 100 / stuMode.timeToBeAngry) / 100;
 
 					texture = guiTexture.pixelInset; 
 					

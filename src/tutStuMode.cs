@@ -10,7 +10,7 @@ public class tutStuMode : MonoBehaviour {
 	public Texture2D play;
 	public Texture2D angry;
 	public float timeToBeAngry = 25.0f;
-	public float tempTime = 0;
+	public float calmSince = 0;
 	public bool isAngry = false;
 	public bool angryFace = false;
 	public bool isPlay = false;
@@ -20,7 +20,7 @@ public class tutStuMode : MonoBehaviour {
 	public void initialMode () {
 		isAngry = false;
 		isStart = true;
-		tempTime = Time.time;
+		calmSince = Time.time;
 	}
 
 	// A knocked-out student calms down; the countdown stops.

@@ -215,14 +215,14 @@ public class tutTeacher : MonoBehaviour
 				
 			} else {		
 				if(theStuMode.isStart) {
-					if((Time.time - theStuMode.tempTime) > theStuMode.timeToBeAngry) { 
+					if((Time.time - theStuMode.calmSince) > theStuMode.timeToBeAngry) { 
 						
 					} else { 
 						// The bar grows with elapsed time over timeToBeAngry up to 215 units:
 						// halfway gives 107.5. Once it reaches 100, or isHundred is set, a fixed
 						// 100-unit bar is drawn.
-						if(((215 * (((Time.time - theStuMode.tempTime)*100) / theStuMode.timeToBeAngry ) )/100) < 100 && !isHundred) {
-							var rect3 = new Rect (7, 449 - ((215 * (((Time.time - theStuMode.tempTime)*100) / theStuMode.timeToBeAngry ) )/100), 290, (215 * (((Time.time - theStuMode.tempTime)*100) / theStuMode.timeToBeAngry ) )/100); 
+						if(((215 * (((Time.time - theStuMode.calmSince)*100) / theStuMode.timeToBeAngry ) )/100) < 100 && !isHundred) {
+							var rect3 = new Rect (7, 449 - ((215 * (((Time.time - theStuMode.calmSince)*100) / theStuMode.timeToBeAngry ) )/100), 290, (215 * (((Time.time - theStuMode.calmSince)*100) / theStuMode.timeToBeAngry ) )/100); 
 							GUI.DrawTexture (rect3, studentAnger,ScaleMode.ScaleAndCrop,false, 0);
 						}
 						else {
