@@ -91,7 +91,7 @@ public class FormulaBonusSP : MonoBehaviour {
 		
 		if (formulaAppearType == "Drop") {
 			transform.Translate(Vector3.down * dropSpeed * lvlMngr.ReturnControlSpeed() * Time.deltaTime);
-			int randomGoLeftRight = (int)Random.Range(0,100);
+			int randomGoLeftRight = Random.Range(0,100);
 			// Flips sideways direction every 100 frames, giving a zigzag fall.
 			if (frameCounter % 100 == 0)
 				if (goRight)

@@ -73,7 +73,7 @@ public class FormulaChar : MonoBehaviour {
 			transform.position = new Vector3(Random.Range(x_Min,x_Max), y_Drop, transform.position.z + 10 + zQueue);
 		}
 		// Randomises the starting sideways direction so drops do not all zigzag in step.
-		int randomGoLeftRight = (int)Random.Range(0,100);
+		int randomGoLeftRight = Random.Range(0,100);
 		if (randomGoLeftRight < 50)
 			goRight = !goRight;
 		

@@ -104,7 +104,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 		gameStatus = UnityEngine.GameObject.Find("Status(Clone)");
 		// Stage settings come from the Status object carried over from the menu. An unlisted stage
 		// keeps formulaRequired at 3 and startFormulaNum at 0.
-		currStage = (int)((StatusScript)gameStatus.GetComponent(typeof(StatusScript))).stageChosen;
+		currStage = ((StatusScript)gameStatus.GetComponent(typeof(StatusScript))).stageChosen;
 		if (currStage == 1)
 		{
 			formulaRequired = 2;
