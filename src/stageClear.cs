@@ -52,16 +52,16 @@ public class stageClear : MonoBehaviour
 	public void  Start (){
 
 		// Both objects are found by name in Awake; if either is missing, these reads throw.
-		currentStage = (int)((StatusScript)gameStatus.GetComponent(typeof(StatusScript))).stageChosen;
-		dignity = (float)((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).remainingDig;
-		maxDig = (float)((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).maxDignity;
-		highestCombo = (float)((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).maxCombo;
+		currentStage = ((StatusScript)gameStatus.GetComponent(typeof(StatusScript))).stageChosen;
+		dignity = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).remainingDig;
+		maxDig = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).maxDignity;
+		highestCombo = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).maxCombo;
 		// Each remaining second is worth 30 points after rounding, e.g. 12.6 seconds gives 390.
-		timeBONUS = Mathf.Round((float)((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).remainingTime) * 30;
+		timeBONUS = Mathf.Round(((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).remainingTime) * 30;
 		// Up to 10000 for keeping all dignity; a maxDig of zero makes this divide by zero.
 		dignityBONUS = (dignity / maxDig) * 10000;
 
-		scores = (float)((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).points;
+		scores = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).points;
 		if (currentStage != 0){
 			// Combo scales the score by a percentage, e.g. combo 50 and 2000 points give 1000;
 			// stage 0 quarters the total instead of halving it.
