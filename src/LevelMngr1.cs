@@ -63,8 +63,8 @@ public class LevelMngr1 : MonoBehaviour
 		{
 			if (combo > maxCombo)
 				maxCombo = combo;
-			((PointAddUp) pointAddUpLink.GetComponent(typeof(PointAddUp))).SendMessage("sendCombo", maxCombo);
-			((PointAddUp) pointAddUpLink.GetComponent(typeof(PointAddUp))).SendMessage("sendPoints", points);
+			pointAddUpLink.GetComponent(typeof(PointAddUp)).SendMessage("sendCombo", maxCombo);
+			pointAddUpLink.GetComponent(typeof(PointAddUp)).SendMessage("sendPoints", points);
 			UnityEngine.Application.LoadLevel(4);
 		}
 		else 
@@ -247,17 +247,17 @@ public class LevelMngr1 : MonoBehaviour
 			
 			if(dictRsvChr == "formula_SP")
 			{
-				((teacher) teacherLink.GetComponent(typeof(teacher))).SendMessage("AddSP");
+				teacherLink.GetComponent(typeof(teacher)).SendMessage("AddSP");
 			}
 			else if(dictRsvChr == "formula_HP")
 			{
-				((teacher) teacherLink.GetComponent(typeof(teacher))).SendMessage("AddDignity");
+				teacherLink.GetComponent(typeof(teacher)).SendMessage("AddDignity");
 			}
 		}
 		
 		if(formulaNumber == 1)
 		{
-			((FormulaInfo1) formulaLink.GetComponent(typeof(FormulaInfo1))).SendMessage("FormulaComparison1", charVar);
+			formulaLink.GetComponent(typeof(FormulaInfo1)).SendMessage("FormulaComparison1", charVar);
 			
 			if (charVar != "formula_HP" && charVar != "formula_SP")
 				CheckCombo(formulaNumber);
@@ -268,7 +268,7 @@ public class LevelMngr1 : MonoBehaviour
 				// NormalizeArrayIndex turns -1 into the last index, so with three slots the first
 				// cleared formula goes to slot 2, then slots 0 and 1.
 				clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
-				((System.Collections.CollectionBase) completedFormulaArray).Clear();
+				completedFormulaArray.Clear();
 				formulaCompleted = 1 + formulaCompleted;
 				// Resetting to 0 makes the next Update pick a new formula.
 				formulaNumber = 0;
@@ -276,7 +276,7 @@ public class LevelMngr1 : MonoBehaviour
 		}
 		else if(formulaNumber == 2)
 		{
-			((FormulaInfo2) formulaLink.GetComponent(typeof(FormulaInfo2))).SendMessage("FormulaComparison2", charVar);
+			formulaLink.GetComponent(typeof(FormulaInfo2)).SendMessage("FormulaComparison2", charVar);
 
 			if (charVar != "formula_HP" && charVar != "formula_SP")
 				CheckCombo(formulaNumber);
@@ -284,14 +284,14 @@ public class LevelMngr1 : MonoBehaviour
 			if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(((FormulaInfo2) formulaLink.GetComponent(typeof(FormulaInfo2))), "total"), 0))
 			{
 				clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
-				((System.Collections.CollectionBase) completedFormulaArray).Clear();
+				completedFormulaArray.Clear();
 				formulaCompleted = 1 + formulaCompleted;
 				formulaNumber = 0;
 			}
 		}
 		else if(formulaNumber == 3)
 		{
-			((FormulaInfo3) formulaLink.GetComponent(typeof(FormulaInfo3))).SendMessage("FormulaComparison3", charVar);
+			formulaLink.GetComponent(typeof(FormulaInfo3)).SendMessage("FormulaComparison3", charVar);
 
 			if (charVar != "formula_HP" && charVar != "formula_SP")
 				CheckCombo(formulaNumber);
@@ -299,7 +299,7 @@ public class LevelMngr1 : MonoBehaviour
 			if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(((FormulaInfo3) formulaLink.GetComponent(typeof(FormulaInfo3))), "total"), 0))
 			{
 				clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
-				((System.Collections.CollectionBase) completedFormulaArray).Clear();
+				completedFormulaArray.Clear();
 				formulaCompleted = 1 + formulaCompleted;
 				formulaNumber = 0;
 			}
