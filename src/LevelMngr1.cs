@@ -50,8 +50,7 @@ public class LevelMngr1 : MonoBehaviour
 
 		for(int innerLoop = 0; innerLoop < UnityScript.Lang.Extensions.get_length(clearedFormulaNum); innerLoop++)
 		{
-			int formulaEnd = 0;
-			clearedFormulaNum[innerLoop] = formulaEnd;
+			clearedFormulaNum[innerLoop] = 0;
 		}
     }
 	
@@ -237,19 +236,15 @@ public class LevelMngr1 : MonoBehaviour
 	
 	public void OnClickCharVar (string charVar)
 	{
-		string dictRsvChr;
-		
 		// Recovery symbols call the teacher and are then still passed to the formula comparison,
 		// but never affect the combo.
 		if (charVar == "formula_HP" || charVar == "formula_SP")
 		{
-			dictRsvChr = charVar;
-			
-			if(dictRsvChr == "formula_SP")
+			if(charVar == "formula_SP")
 			{
 				teacherLink.GetComponent(typeof(teacher)).SendMessage("AddSP");
 			}
-			else if(dictRsvChr == "formula_HP")
+			else if(charVar == "formula_HP")
 			{
 				teacherLink.GetComponent(typeof(teacher)).SendMessage("AddDignity");
 			}
