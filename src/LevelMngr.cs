@@ -135,8 +135,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 		clearedFormulaNum = new int[totalFormula];
 		for (int i = 0; i < clearedFormulaNum.Length; i = checked(i + 1))
 		{
-			int[] cleared = clearedFormulaNum;
-			cleared[RuntimeServices.NormalizeArrayIndex(cleared, i)] = 0;
+			clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, i)] = 0;
 		}
 	}
 
@@ -233,34 +232,28 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 					// Activate coroutine resets it.
 					if (popEffectCount < 10 && !popEnlarged)
 					{
-						float num = pointBonusPlan.transform.localScale.x + 0.05f;
 						UnityEngine.Vector3 localScale = pointBonusPlan.transform.localScale;
-						localScale.x = num;
+						localScale.x += 0.05f;
 						pointBonusPlan.transform.localScale = localScale;
-						num = pointBonusPlan.transform.localScale.y + 0.05f;
 						UnityEngine.Vector3 localScale2 = pointBonusPlan.transform.localScale;
-						localScale2.y = num;
+						localScale2.y += 0.05f;
 						pointBonusPlan.transform.localScale = localScale2;
-						num = pointBonusPlan.transform.localScale.z + 0.05f;
 						UnityEngine.Vector3 localScale3 = pointBonusPlan.transform.localScale;
-						localScale3.z = num;
+						localScale3.z += 0.05f;
 						pointBonusPlan.transform.localScale = localScale3;
 						popEffectCount = popEffectCount + 1;
 					}
 					else if (popEffectCount > 0)
 					{
 						popEnlarged = true;
-						float num = pointBonusPlan.transform.localScale.x - 0.05f;
 						UnityEngine.Vector3 localScale = pointBonusPlan.transform.localScale;
-						localScale.x = num;
+						localScale.x -= 0.05f;
 						pointBonusPlan.transform.localScale = localScale;
-						num = pointBonusPlan.transform.localScale.y - 0.05f;
 						UnityEngine.Vector3 localScale2 = pointBonusPlan.transform.localScale;
-						localScale2.y = num;
+						localScale2.y -= 0.05f;
 						pointBonusPlan.transform.localScale = localScale2;
-						num = pointBonusPlan.transform.localScale.z - 0.05f;
 						UnityEngine.Vector3 localScale3 = pointBonusPlan.transform.localScale;
-						localScale3.z = num;
+						localScale3.z -= 0.05f;
 						pointBonusPlan.transform.localScale = localScale3;
 						popEffectCount = popEffectCount - 1;
 						if (popEffectCount == 0)
@@ -311,8 +304,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 		{
 			for (int i = 0; i < totalFormula; i++)
 			{
-				int[] array = clearedFormulaNum;
-				if (array[RuntimeServices.NormalizeArrayIndex(array, i)] == fmlrNum && !result)
+				if (clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, i)] == fmlrNum && !result)
 				{
 					result = true;
 				}
@@ -395,12 +387,11 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 			// combo.
 			if (charVar == "formula_HP" || charVar == "formula_SP")
 			{
-				string text = charVar;
-				if (text == "formula_SP")
+				if (charVar == "formula_SP")
 				{
 					teacherLink.GetComponent(typeof(teacher)).SendMessage("AddSP");
 				}
-				else if (text == "formula_HP")
+				else if (charVar == "formula_HP")
 				{
 					teacherLink.GetComponent(typeof(teacher)).SendMessage("AddDignity");
 				}
@@ -417,12 +408,11 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfo1)formulaLink.GetComponent(typeof(FormulaInfo1))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array = clearedFormulaNum;
 					// Boo's index normalisation counts a negative index from the end. The first
 					// clear (formulaCompleted 0) therefore goes into the last slot, index 7, and
 					// later clears go into 0, 1 and so on. The 0 slots left untouched never match
 					// a pick, because stages 1 to 5 start at 1 or above.
-					array[RuntimeServices.NormalizeArrayIndex(array, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					// Clears the shown parts so nothing from the finished equation stays on screen
 					// until the next pick refills the array.
 					completedFormulaArray.Clear();
@@ -444,8 +434,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfo2)formulaLink.GetComponent(typeof(FormulaInfo2))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array2 = clearedFormulaNum;
-					array2[RuntimeServices.NormalizeArrayIndex(array2, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
@@ -461,8 +450,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfo3)formulaLink.GetComponent(typeof(FormulaInfo3))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array3 = clearedFormulaNum;
-					array3[RuntimeServices.NormalizeArrayIndex(array3, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
@@ -478,8 +466,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfoLv1_1)formulaLink.GetComponent(typeof(FormulaInfoLv1_1))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array4 = clearedFormulaNum;
-					array4[RuntimeServices.NormalizeArrayIndex(array4, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
@@ -495,8 +482,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfoLv1_2)formulaLink.GetComponent(typeof(FormulaInfoLv1_2))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array5 = clearedFormulaNum;
-					array5[RuntimeServices.NormalizeArrayIndex(array5, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
@@ -512,8 +498,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfoLv2_1)formulaLink.GetComponent(typeof(FormulaInfoLv2_1))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array6 = clearedFormulaNum;
-					array6[RuntimeServices.NormalizeArrayIndex(array6, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
@@ -529,8 +514,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfoLv2_2)formulaLink.GetComponent(typeof(FormulaInfoLv2_2))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array7 = clearedFormulaNum;
-					array7[RuntimeServices.NormalizeArrayIndex(array7, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
@@ -546,8 +530,7 @@ public class LevelMngr : UnityEngine.MonoBehaviour
 				if (RuntimeServices.EqualityOperator(((FormulaInfoLv2_3)formulaLink.GetComponent(typeof(FormulaInfoLv2_3))).total, 0))
 				{
 					this.audio.PlayOneShot(formulaCompletedSound);
-					int[] array8 = clearedFormulaNum;
-					array8[RuntimeServices.NormalizeArrayIndex(array8, formulaCompleted - 1)] = formulaNumber;
+					clearedFormulaNum[RuntimeServices.NormalizeArrayIndex(clearedFormulaNum, formulaCompleted - 1)] = formulaNumber;
 					completedFormulaArray.Clear();
 					formulaCompleted = formulaCompleted + 1;
 					UnityEngine.Object.Instantiate(equationClearObj);
