@@ -10,35 +10,30 @@ public class progressBar : MonoBehaviour
 		// Full width less 23 pixels is the length the bar can grow across.
 		progressBarWidth = progressBarFull.pixelInset.width-23;
 		
-		float newXMin = 270 * -1;
 		Rect tempRectXMin = progressBarFull.pixelInset;
-		tempRectXMin.xMin = newXMin;
+		tempRectXMin.xMin = 270 * -1;
 		progressBarFull.pixelInset = tempRectXMin;
 
-		float newXMax = 27 * -1;
 		Rect tempRectXMax = progressBarFull.pixelInset;
-		tempRectXMax.xMax = newXMax;
+		tempRectXMax.xMax = 27 * -1;
 		progressBarFull.pixelInset = tempRectXMax;
 
 		// Vertical placement depends on screen height; for a 1200 pixel screen this gives 10 to
 		// 30.
-		float newYMin = ((Screen.height/2)-590);
 		Rect tempRectYMin = progressBarFull.pixelInset;
-		tempRectYMin.yMin = newYMin;
+		tempRectYMin.yMin = ((Screen.height/2)-590);
 		progressBarFull.pixelInset = tempRectYMin;
 
-		float newYMax = ((Screen.height/2)-570);
 		Rect tempRectYMax = progressBarFull.pixelInset;
-		tempRectYMax.yMax = newYMax;
+		tempRectYMax.yMax = ((Screen.height/2)-570);
 		progressBarFull.pixelInset = tempRectYMax;
 	}
 
 	public void changeProgressBar (float progressFraction){
 		// Grows from the left edge; 0 gives an empty bar, 1 gives full width, e.g. xMin -270 and
 		// width 200 at 0.5 gives xMax -170.
-		float newXMax = progressBarFull.pixelInset.xMin + (progressBarWidth * progressFraction);
 		Rect tempRectXMax = progressBarFull.pixelInset;
-		tempRectXMax.xMax = newXMax;
+		tempRectXMax.xMax = progressBarFull.pixelInset.xMin + (progressBarWidth * progressFraction);
 		progressBarFull.pixelInset = tempRectXMax;
 	}
 	
