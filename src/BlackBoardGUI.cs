@@ -111,9 +111,7 @@ public class BlackBoardGUI : MonoBehaviour {
 			               Quaternion.identity, 
 			               new Vector3 (Screen.height / nativeVerticalResolution, Screen.height / nativeVerticalResolution, 1));
 
-		string[] listArray = null;
-
-		listArray = (string[])lvlState.GetFormulaArray().ToBuiltin(typeof(string));
+		string[] listArray = (string[])lvlState.GetFormulaArray().ToBuiltin(typeof(string));
 
 		// Starts a new comboSystem coroutine on every OnGUI call, which can run several times per
 		// frame, so several copies may be paused inside a 0.2 second flash at once.
@@ -143,8 +141,7 @@ public class BlackBoardGUI : MonoBehaviour {
 				if (!isClear){
 					GUI.Label(new Rect((i + 5) * 69, 2, tempText.width, tempText.height), tempText);
 				}else{
-					Rect temp = new Rect((i + 5) * 69, 15, 45, 45);
-					GUI.DrawTexture(temp, tempText, ScaleMode.StretchToFill);
+					GUI.DrawTexture(new Rect((i + 5) * 69, 15, 45, 45), tempText, ScaleMode.StretchToFill);
 				}
 			}
 
