@@ -149,34 +149,34 @@ public class BlackBoardGUI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Splits lvlState.combo into digits: 37 gives someVar2 = 7 for comboNum2 and comboInt = 3 for
+	/// Splits lvlState.combo into digits: 37 gives onesDigit = 7 for comboNum2 and tensDigit = 3 for
 	/// comboNum1.
 	/// </summary>
 	public System.Collections.IEnumerator comboSystem(){
-		string formulaChar;
-		int someVar2;
-		int comboInt;
+		string onesText;
+		int onesDigit;
+		int tensDigit;
 
 		// A negative combo gives a negative remainder that matches no hit texture, leaving
 		// comboNum2 unchanged.
-		someVar2 = lvlState.combo % 10;
-		comboInt = (lvlState.combo - someVar2) / 10;
-		formulaChar = someVar2.ToString();
+		onesDigit = lvlState.combo % 10;
+		tensDigit = (lvlState.combo - onesDigit) / 10;
+		onesText = onesDigit.ToString();
 
-		if (formulaChar == (0).ToString()) comboNum2 = hit0;
-		else if (formulaChar == (1).ToString()) comboNum2 = hit1;
-		else if (formulaChar == (2).ToString()) comboNum2 = hit2;
-		else if (formulaChar == (3).ToString()) comboNum2 = hit3;
-		else if (formulaChar == (4).ToString()) comboNum2 = hit4;
-		else if (formulaChar == (5).ToString()) comboNum2 = hit5;
-		else if (formulaChar == (6).ToString()) comboNum2 = hit6;
-		else if (formulaChar == (7).ToString()) comboNum2 = hit7;
-		else if (formulaChar == (8).ToString()) comboNum2 = hit8;
-		else if (formulaChar == (9).ToString()) comboNum2 = hit9;
+		if (onesText == (0).ToString()) comboNum2 = hit0;
+		else if (onesText == (1).ToString()) comboNum2 = hit1;
+		else if (onesText == (2).ToString()) comboNum2 = hit2;
+		else if (onesText == (3).ToString()) comboNum2 = hit3;
+		else if (onesText == (4).ToString()) comboNum2 = hit4;
+		else if (onesText == (5).ToString()) comboNum2 = hit5;
+		else if (onesText == (6).ToString()) comboNum2 = hit6;
+		else if (onesText == (7).ToString()) comboNum2 = hit7;
+		else if (onesText == (8).ToString()) comboNum2 = hit8;
+		else if (onesText == (9).ToString()) comboNum2 = hit9;
 		
 		
-		// Above 99 comboInt falls into default, so comboNum1 keeps its previous texture.
-		switch (comboInt)
+		// Above 99 tensDigit falls into default, so comboNum1 keeps its previous texture.
+		switch (tensDigit)
 		{
 		// Below ten comboFlash is set true, and case 1 needs that to show the big 10 texture once
 		// when the count reaches exactly 10.
