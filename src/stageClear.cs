@@ -24,11 +24,11 @@ public class stageClear : MonoBehaviour
 	public bool scoresCountFinish = false;
 	public bool timeCountFinish = false;
 
-	public long tempCounter1 = 0;
-	public long tempCounter2 = 0;
-	public long tempCounter3 = 0;
-	public long tempCounter4 = 0;
-	public long tempCounter5 = 0;
+	public long comboCount = 0;
+	public long scoresCount = 0;
+	public long dignityCount = 0;
+	public long totalCount = 0;
+	public long timeCount = 0;
 
 	public bool start = false;
 	public AudioClip counterSound;
@@ -85,69 +85,69 @@ public class stageClear : MonoBehaviour
 		if(start){
 			// Any key jumps every counter straight to its final value.
 			if(Input.anyKeyDown){
-				tempCounter1 = (long)highestCombo;
-				tempCounter2 = (long)scores;
-				tempCounter3 = (long)dignityBONUS;
-				tempCounter4 = (long)totalScore;
-				tempCounter5 = (long)timeBONUS;
+				comboCount = (long)highestCombo;
+				scoresCount = (long)scores;
+				dignityCount = (long)dignityBONUS;
+				totalCount = (long)totalScore;
+				timeCount = (long)timeBONUS;
 			}
 		
 			// The counters run in sequence: combo, then scores, dignity and time, then the total,
 			// each waiting for the one before to finish.
-			if (tempCounter1 < highestCombo){
-				tempCounter1 = tempCounter1 + 1;
+			if (comboCount < highestCombo){
+				comboCount = comboCount + 1;
 				audio.PlayOneShot(counterSound);	
 			}else{
 				comboCountFinish = true;
 			}
 			
 			if (comboCountFinish){
-				if(tempCounter2 < scores){
+				if(scoresCount < scores){
 					// Steps of 10 overshoot, so the clamp below snaps to the exact value; the tick
 					// sounds only on multiples of 30.
-					tempCounter2 = tempCounter2 + 10;
-					if((tempCounter2%30) == 0)
+					scoresCount = scoresCount + 10;
+					if((scoresCount%30) == 0)
 						audio.PlayOneShot(counterSound);	
 				}else{
 					scoresCountFinish = true;
 				}
-				if (tempCounter2 > scores)
-				tempCounter2 = (long)scores;
+				if (scoresCount > scores)
+				scoresCount = (long)scores;
 			}
 			
 			if (scoresCountFinish){
-				if(tempCounter3 < (long)dignityBONUS){
-					tempCounter3 = tempCounter3 + 10;
-					if((tempCounter3%30) == 0)
+				if(dignityCount < (long)dignityBONUS){
+					dignityCount = dignityCount + 10;
+					if((dignityCount%30) == 0)
 						audio.PlayOneShot(counterSound);	
 				}else{
 					dignityCountFinish = true;
 				}
 				
-				if (tempCounter3 > dignityBONUS)
-				tempCounter3 = (long)dignityBONUS;
+				if (dignityCount > dignityBONUS)
+				dignityCount = (long)dignityBONUS;
 			}
 			
 			if (dignityCountFinish){
-				if(tempCounter5 < timeBONUS){
-					tempCounter5 = tempCounter5 + 10;
-					if((tempCounter5%30) == 0)
+				if(timeCount < timeBONUS){
+					timeCount = timeCount + 10;
+					if((timeCount%30) == 0)
 						audio.PlayOneShot(counterSound);	
 				}else{
 					timeCountFinish = true;
 				}
-				if (tempCounter5 > timeBONUS)
-				tempCounter5 = (long)timeBONUS;
+				if (timeCount > timeBONUS)
+				timeCount = (long)timeBONUS;
 			}
 			
 			if (timeCountFinish){
-				if(tempCounter4 < totalScore){
-					tempCounter4 = tempCounter4 + 10;
-					if((tempCounter4%30) == 0)
+				if(totalCount < totalScore){
+					totalCount = totalCount + 10;
+					if((totalCount%30) == 0)
 						audio.PlayOneShot(counterSound);	
 					}
-				if (tempCounter4 > totalScore)
-				tempCounter4 = (long)totalScore;
+				if (totalCount > totalScore)
+				totalCount = (long)totalScore;
 			}
 		}	
 	}
@@ -161,12 +161,12 @@ public class stageClear : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, 
 			new Vector3(Screen.height / nativeVerticalResolution, Screen.height / nativeVerticalResolution, 1));
 		
-		GUI.Label(new Rect(120, 250, 600, 100), "HIGHEST COMBO: " + tempCounter1, fontStyle);
-		GUI.Label(new Rect(120, 300, 600, 100), "TOTAL SCORES: " + tempCounter2, fontStyle);
-		GUI.Label(new Rect(120, 350, 600, 100), "DIGNITY BONUS: " + tempCounter3, fontStyle);
-		GUI.Label(new Rect(120, 400, 600, 100), "TIME BONUS: " + tempCounter5, fontStyle);
+		GUI.Label(new Rect(120, 250, 600, 100), "HIGHEST COMBO: " + comboCount, fontStyle);
+		GUI.Label(new Rect(120, 300, 600, 100), "TOTAL SCORES: " + scoresCount, fontStyle);
+		GUI.Label(new Rect(120, 350, 600, 100), "DIGNITY BONUS: " + dignityCount, fontStyle);
+		GUI.Label(new Rect(120, 400, 600, 100), "TIME BONUS: " + timeCount, fontStyle);
 		GUI.Label(new Rect(120, 550, 600, 100), "POINTS GAINED: ", fontStyle);
-		GUI.Label(new Rect(120, 600, 600, 100), "" + tempCounter4, fontStyle2);
+		GUI.Label(new Rect(120, 600, 600, 100), "" + totalCount, fontStyle2);
 		
 		
 		if (GUI.Button(new Rect(190, 700, 350, 100), GUIContent.none, buttonStyle)){

@@ -152,7 +152,7 @@ public class StageTests
 		Assert.Null(GameObject.Find("pointAddUp"));
 		Play.Do("wait 1.1");
 		Assert.True(Play.Drawn("\"HIGHEST COMBO: 10\""));
-		Assert.True(clear.tempCounter2 < 5500);
+		Assert.True(clear.scoresCount < 5500);
 		Play.Do("key space", "wait 0.1");
 		Assert.True(Play.Drawn("\"TOTAL SCORES: 5500\"") && Play.Drawn("\"" + (long)clear.totalScore + "\""));
 		Play.Do(ReturnButton, "wait 0.1");
@@ -251,6 +251,6 @@ public class StageTests
 		stageClear clear = ClearWith(1, 100, 300);
 		Play.Do("wait 1", "key space", "wait 0.1");
 		Assert.True(clear.dignityCountFinish && clear.timeCountFinish);
-		Assert.Equal(300, clear.tempCounter5);
+		Assert.Equal(300, clear.timeCount);
 	}
 }
