@@ -8,7 +8,7 @@ public class GameOverScript : MonoBehaviour
 {
 	public Texture2D backGround;
 	public GUIStyle backgroundStyle, buttonStyleRetry, buttonStyleRTM;
-	public GameObject tempGameObj, gameStatus;
+	public GameObject pointAddUp, gameStatus;
 	public GUIStyle loadingBackground = new GUIStyle();
 
 	public Matrix4x4 tempMatrix;
@@ -27,11 +27,11 @@ public class GameOverScript : MonoBehaviour
 		// Both lookups rely on objects carried over from the earlier scene; if "Status(Clone)" is
 		// absent the next line throws.
 		gameStatus = GameObject.Find("Status(Clone)");
-		tempGameObj = GameObject.Find("pointAddUp");
+		pointAddUp = GameObject.Find("pointAddUp");
 		currStage = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(((StatusScript) gameStatus.GetComponent(typeof(StatusScript))), "stageChosen"));
 		// The score carrier is destroyed here, so a retried stage starts without the previous
 		// run's combo and points.
-		UnityEngine.Object.Destroy(tempGameObj);
+		UnityEngine.Object.Destroy(pointAddUp);
 	}
     
     public void OnGUI()

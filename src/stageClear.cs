@@ -40,12 +40,12 @@ public class stageClear : MonoBehaviour
 	public bool isLoading = false;
 	public Texture2D loadingScreen;
 
-	public GameObject tempGameObj;
+	public GameObject pointAddUp;
 	public GameObject gameStatus;
 
 	public void Awake()
 	{
-		tempGameObj = GameObject.Find("pointAddUp");
+		pointAddUp = GameObject.Find("pointAddUp");
 		gameStatus = GameObject.Find("Status(Clone)");
 	}
 
@@ -53,15 +53,15 @@ public class stageClear : MonoBehaviour
 
 		// Both objects are found by name in Awake; if either is missing, these reads throw.
 		currentStage = ((StatusScript)gameStatus.GetComponent(typeof(StatusScript))).stageChosen;
-		dignity = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).remainingDig;
-		maxDig = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).maxDignity;
-		highestCombo = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).maxCombo;
+		dignity = ((PointAddUp)pointAddUp.GetComponent(typeof(PointAddUp))).remainingDig;
+		maxDig = ((PointAddUp)pointAddUp.GetComponent(typeof(PointAddUp))).maxDignity;
+		highestCombo = ((PointAddUp)pointAddUp.GetComponent(typeof(PointAddUp))).maxCombo;
 		// Each remaining second is worth 30 points after rounding, e.g. 12.6 seconds gives 390.
-		timeBONUS = Mathf.Round(((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).remainingTime) * 30;
+		timeBONUS = Mathf.Round(((PointAddUp)pointAddUp.GetComponent(typeof(PointAddUp))).remainingTime) * 30;
 		// Up to 10000 for keeping all dignity; a maxDig of zero makes this divide by zero.
 		dignityBONUS = (dignity / maxDig) * 10000;
 
-		scores = ((PointAddUp)tempGameObj.GetComponent(typeof(PointAddUp))).points;
+		scores = ((PointAddUp)pointAddUp.GetComponent(typeof(PointAddUp))).points;
 		if (currentStage != 0){
 			// Combo scales the score by a percentage, e.g. combo 50 and 2000 points give 1000;
 			// stage 0 quarters the total instead of halving it.
@@ -74,7 +74,7 @@ public class stageClear : MonoBehaviour
 		gameStatus.GetComponent(typeof(StatusScript)).SendMessage("AddPoints", totalScore);
 
 		// The source is destroyed so its values are only read on this first frame.
-		Destroy(tempGameObj);
+		Destroy(pointAddUp);
 	}
 
 	public void Update () {
