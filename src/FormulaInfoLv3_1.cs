@@ -40,7 +40,7 @@ public class FormulaInfoLv3_1 : MonoBehaviour
 
 	//This script gets called when kicking an element into the lava
 	//Checks the letter and then if its complete already
-	public void FormulaComparisonLv2_1 ( string clickedChar){
+	public void FormulaComparisonLv3_1 ( string clickedChar){
 		switch(clickedChar)
 		{
 			case "formula_Two":

@@ -41,7 +41,7 @@ public class FormulaInfoLv3_2 : MonoBehaviour
 
 	//This script gets called when kicking an element into the lava
 	//Checks the letter and then if its complete already
-	public void FormulaComparisonLv2_2 ( string clickedChar ){
+	public void FormulaComparisonLv3_2 ( string clickedChar ){
 		switch(clickedChar)
 		{
 			case "formula_Two":

@@ -19,7 +19,7 @@ public class FormulaInfoLv3_3 : MonoBehaviour
 
     public FormulaInfoLv3_3()
     {
-        // Index order here must match the indices written in FormulaComparisonLv2_3: S=0, I=1,
+        // Index order here must match the indices written in FormulaComparisonLv3_3: S=0, I=1,
         // N=2, Two=3, X=4.
         formulaArray = new UnityScript.Lang.Array(new object[] { "formula_S"  , "formula_I"  , "formula_N"  , "formula_Two"  , "formula_X"  })  ;
 		formulaArrayCompleted = new UnityScript.Lang.Array(new object[] { "formula_S"  , "formula_I"  , "formula_N"  , "formula_Two"  , "formula_X"  })  ;
@@ -32,7 +32,7 @@ public class FormulaInfoLv3_3 : MonoBehaviour
         total = formula_S + formula_I + formula_N + formula_Two + formula_X;
     }
 
-    public void FormulaComparisonLv2_3(string clickedChar){
+    public void FormulaComparisonLv3_3(string clickedChar){
 		switch (clickedChar){
 			
 		case "formula_S" :
