@@ -214,8 +214,8 @@ public class FormulaChar : MonoBehaviour {
 			case 1:
 				formulaNumber = number;
 				FormulaInfo1 f1 = (FormulaInfo1)GetComponent(typeof(FormulaInfo1));
-				// Float Random.Range includes the length, and rounding can reach it, so the index
-				// can equal formulaArray.length.
+				// Both bounds are ints, so Random.Range excludes the length and the index stays
+				// inside formulaArray.
 				formulaCharVar = (string)f1.formulaArray[(int)Mathf.Round(Random.Range(0, f1.formulaArray.length))];
 				AssignTexture(formulaCharVar);
 				break; 
