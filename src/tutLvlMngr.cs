@@ -123,19 +123,19 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 			if (popEffectCount < 10 && !popEnlarged) {
 				{
 					var localScale = pointBonusPlan.transform.localScale;
-					localScale.x = pointBonusPlan.transform.localScale.x + 0.05f;
+					localScale.x += 0.05f;
 					pointBonusPlan.transform.localScale = localScale;
 				} //各、スケール量を変更すればエフェクトが変更できる!
 
 				{
 					var localScale = pointBonusPlan.transform.localScale;
-					localScale.y = pointBonusPlan.transform.localScale.y + 0.05f;
+					localScale.y += 0.05f;
 					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				{
 					var localScale = pointBonusPlan.transform.localScale;
-					localScale.z = pointBonusPlan.transform.localScale.z + 0.05f;
+					localScale.z += 0.05f;
 					pointBonusPlan.transform.localScale = localScale;
 				}
 
@@ -146,19 +146,19 @@ public class tutLvlMngr : UnityEngine.MonoBehaviour {
 
 				{
 					var localScale = pointBonusPlan.transform.localScale;
-					localScale.x = pointBonusPlan.transform.localScale.x - 0.05f;
+					localScale.x -= 0.05f;
 					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				{
 					var localScale = pointBonusPlan.transform.localScale;
-					localScale.y = pointBonusPlan.transform.localScale.y - 0.05f;
+					localScale.y -= 0.05f;
 					pointBonusPlan.transform.localScale = localScale;
 				}
 
 				{
 					var localScale = pointBonusPlan.transform.localScale;
-					localScale.z = pointBonusPlan.transform.localScale.z - 0.05f;
+					localScale.z -= 0.05f;
 					pointBonusPlan.transform.localScale = localScale;
 				}
 
